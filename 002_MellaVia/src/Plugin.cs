@@ -1,0 +1,374 @@
+namespace MellaVia
+{
+    using DSkin;
+    using DSkin.Common;
+    using DSkin.DirectUI;
+    using DSkin.Forms;
+    using LYPlayer;
+    using LYPlayer.Music;
+    using Newtonsoft.Json.Linq;
+    using System;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Drawing.Text;
+    using System.IO;
+    using System.Net;
+    using System.Reflection;
+    using System.Text;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    public class Plugin : IPlugin, IDisposable
+    {
+        private InputBox box = new InputBox { Dock = DockStyle.Fill, Visible = false };
+        private Form1 form;
+        private ToolStripMenuItem toolStripMenuItem;
+        private bool show = false;
+        private string lastFileName = string.Empty;
+        private DuiLabel dm;
+        private DuiLabel fdm;
+        private FontStyle fontStyle;
+        private int fontSize;
+        private string fontName;
+        private Config config;
+        private System.Threading.Thread thread;
+        private List<BarrageItem> list = new List<BarrageItem>();
+        private int top = 5;
+        private Font font;
+        private Color[] colors;
+        private Brush[] brushs;
+
+        public MainPlayer MainPlayer { get; set; }
+
+        public ToolStripMenuItem ToolStripMenuItem
+        {
+            get
+            {
+                if (this.toolStripMenuItem == null)
+                {
+                    this.toolStripMenuItem = new ToolStripMenuItem("弹幕设置");
+                    this.toolStripMenuItem.Click += delegate (object a, EventArgs e) {
+                        if ((this.form == null) || this.form.IsDisposed)
+                        {
+                            this.form = new Form1();
+                            this.form.Plugin = this;
+                        }
+                        this.form.Show();
+                    };
+                }
+                return this.toolStripMenuItem;
+            }
+        }
+
+        internal List<BarrageItem> List
+        {
+            get
+            {
+                return this.list;
+            }
+        }
+
+        public string FontName
+        {
+            get
+            {
+                return this.fontName;
+            }
+            set
+            {
+                if (this.fontName != value)
+                {
+                    this.fontName = value;
+                    this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.config.SetValue("FontName", value);
+                }
+            }
+        }
+
+        public int FontSize
+        {
+            get
+            {
+                return this.fontSize;
+            }
+            set
+            {
+                if (this.fontSize != value)
+                {
+                    this.fontSize = value;
+                    this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.config.SetValue("FontSize", value.ToString());
+                    foreach (BarrageItem item in this.list)
+                    {
+                        item.Size = Size.Empty;
+                    }
+                }
+            }
+        }
+
+        public FontStyle FontStyle
+        {
+            get
+            {
+                return this.fontStyle;
+            }
+            set
+            {
+                if (this.fontStyle != value)
+                {
+                    this.fontStyle = value;
+                    this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.config.SetValue("FontStyle", value.ToString());
+                }
+            }
+        }
+
+        public Color[] Colors
+        {
+            get
+            {
+                return this.colors;
+            }
+            set
+            {
+                if (this.colors != value)
+                {
+                    this.colors = value;
+                    string str = string.Empty;
+                    foreach (Color color in value)
+                    {
+                        str = str + string.Format("{0},{1},{2},{3}", color.A, color.R, color.G, color.B) + "|";
+                    }
+                    this.brushs = new Brush[this.colors.Length];
+                    for (int i = 0; i < this.brushs.Length; i++)
+                    {
+                        this.brushs[i] = new SolidBrush(ControlRender.ToColor(this.colors[i]));
+                    }
+                    this.config.SetValue("Colors", str.TrimEnd(new char[] { '|' }));
+                }
+            }
+        }
+
+        private void LyricForm_BackgroundVisibleChanged(object sender, EventArgs e)
+        {
+            this.dm.Visible = this.MainPlayer.LyricForm.BackgroundVisible;
+            this.fdm.Visible = this.show && this.MainPlayer.LyricForm.BackgroundVisible;
+        }
+
+        private void LyricForm_LyricPaint(object sender, PaintEventArgs e)
+        {
+            if (this.show)
+            {
+                Graphics graphics = e.Graphics;
+                graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+                int num = (int) (this.MainPlayer.MusicCore.CurrentTime * 1000.0);
+                for (int i = 0; i < this.list.Count; i++)
+                {
+                    BarrageItem item = this.list[i];
+                    if (item.Size.IsEmpty)
+                    {
+                        item.Size = TextRenderer.MeasureText(item.Text, this.font);
+                    }
+                    Rectangle rectangle = new Rectangle(item.Left - 2, item.Top, item.Size.Width, item.Size.Height);
+                    if (rectangle.IntersectsWith(e.ClipRectangle) && ((num >= item.StartTime) && ((num - item.StartTime) < 0x61a8)))
+                    {
+                        if (item.Top == 0)
+                        {
+                            item.Top = this.top;
+                            this.top += this.font.Height;
+                            if ((this.top + this.font.Height) > this.MainPlayer.LyricForm.LyricsPanelSize.Height)
+                            {
+                                this.top = 5;
+                            }
+                        }
+                        if (this.MainPlayer.MusicCore.PlayState == PlayStates.playing)
+                        {
+                            item.Left -= 2;
+                        }
+                        graphics.DrawString(item.Text, this.font, item.Brush, (float) item.Left, (float) item.Top);
+                    }
+                    else if (item.StartTime > num)
+                    {
+                        item.Left = e.ClipRectangle.Width;
+                    }
+                }
+            }
+        }
+
+        public void AddBarrageItem(string content, int startTime)
+        {
+            this.list.Add(new BarrageItem { 
+                Brush = this.brushs[0],
+                StartTime = startTime,
+                Text = content,
+                Left = this.MainPlayer.LyricForm.LyricsPanelSize.Width
+            });
+        }
+
+        private void IniThread()
+        {
+            thread =  new System.Threading.Thread(delegate () {
+                while (true)
+                {
+                    Thread.Sleep(50);
+                    string songName = string.Empty;
+                    string singerName = string.Empty;
+                    bool loadBarrage = false;
+                    this.MainPlayer.Invoke(new MethodInvoker(() => {
+                        if (((this.lastFileName != this.MainPlayer.MusicCore.TagsInfo.FileName) && this.show) && !string.IsNullOrEmpty(this.MainPlayer.MusicCore.FileName))
+                        {
+                            this.list.Clear();
+                            this.lastFileName = this.MainPlayer.MusicCore.TagsInfo.FileName;
+                            loadBarrage = true;
+                            songName = MainPlayer.Instance.MusicCore.TagsInfo.Title;
+                            singerName = MainPlayer.Instance.MusicCore.TagsInfo.Artist;
+                        }
+                    }));
+                    if (loadBarrage)
+                    {
+                        loadBarrage = false;
+                        try
+                        {
+                            string s;
+                            HttpWebRequest request = (HttpWebRequest) WebRequest.Create(new Uri(string.Format(MainPlayer.ServiceWeb + "/Barrage/GetBarrages?song={0}&singer={1}", Uri.EscapeDataString(songName), Uri.EscapeDataString(singerName))));
+                            using (HttpWebResponse response = (HttpWebResponse) request.GetResponse())
+                            {
+                                using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                                {
+                                    s = reader.ReadToEnd();
+                                    JToken token = JToken.Parse(s);
+                                    this.MainPlayer.Invoke(new MethodInvoker(delegate {
+                                        this.list.Clear();
+                                        int num = 0;
+                                        foreach (JToken token2 in token)
+                                        {
+                                            BarrageItem item = new BarrageItem {
+                                                Brush = this.brushs[num % this.brushs.Length],
+                                                StartTime = token2["StartTime"].ToString().ToInt(),
+                                                Text = token2["Content"].ToString()
+                                            };
+                                            this.list.Add(item);
+                                            num++;
+                                        }
+                                    }));
+                                }
+                            }
+                        }
+                        catch (Exception exception)
+                        {
+                            Console.WriteLine(exception.Message);
+                        }
+                    }
+                }
+            }) {
+                Name = "弹幕下载",
+                IsBackground = true
+            };
+            this.thread.Start();
+        }
+
+        public static string PostWebRequest(string postUrl, string paramData, Encoding dataEncode)
+        {
+            string str = string.Empty;
+            try
+            {
+                HttpWebRequest request = (HttpWebRequest) WebRequest.Create(new Uri(postUrl));
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded";
+                request.CookieContainer = new CookieContainer();
+                request.ContentLength = dataEncode.GetByteCount(paramData);
+                using (Stream stream = request.GetRequestStream())
+                {
+                    using (StreamWriter writer = new StreamWriter(stream, dataEncode))
+                    {
+                        writer.Write(paramData);
+                    }
+                }
+                using (HttpWebResponse response = (HttpWebResponse) request.GetResponse())
+                {
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                    {
+                        str = reader.ReadToEnd();
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                Console.WriteLine(exception.Message);
+            }
+            return str;
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public void Initialize()
+        {
+            this.box.Plugin = this;
+            string config = Assembly.GetAssembly(typeof(Plugin)).Location + ".config";
+            this.config = new Config(config);
+            this.fontName = this.config.GetValue("FontName");
+            this.show = this.config.GetValue("ShowBarrage").ToBool();
+            this.fontSize = this.config.GetValue("FontSize").ToInt();
+            string[] strArray = this.config.GetValue("Colors").Split(new char[] { '|' });
+            this.colors = new Color[strArray.Length];
+            for (int i = 0; i < this.colors.Length; i++)
+            {
+                this.colors[i] = ColorTranslator.FromHtml(strArray[i]);
+            }
+            this.fontStyle = (FontStyle) Enum.Parse(typeof(FontStyle), this.config.GetValue("FontStyle"));
+            this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+            this.IniThread();
+            this.brushs = new Brush[this.colors.Length];
+            this.dm = new DuiLabel { 
+                Text = "弹幕",
+                ForeColor = Color.White,
+                AutoSize = true
+            };
+            this.dm.Location = new Point(6, 6);
+            this.dm.Font = new Font("微软雅黑", 16f, ((this.show ? FontStyle.Regular : (FontStyle.Regular | FontStyle.Strikeout))), GraphicsUnit.Pixel);
+            this.dm.TextRenderMode = TextRenderingHint.AntiAliasGridFit;
+            this.dm.TextEffect = TextEffects.Shadow;
+            this.dm.EffectValue = 1;
+            this.dm.Cursor = Cursors.Hand;
+            this.dm.ToolTip = this.show ? "隐藏弹幕" : "显示弹幕";
+            this.dm.Visible = false;
+            this.MainPlayer.LyricForm.DUIControls.Add(this.dm);
+            this.dm.MouseDown += delegate (object a, DuiMouseEventArgs e) {
+                this.show = !this.show;
+                this.config.SetValue("ShowBarrage", this.show.ToString());
+                this.dm.Font = new Font("微软雅黑", 16f, ((this.show ? FontStyle.Regular : (FontStyle.Regular | FontStyle.Strikeout))), GraphicsUnit.Pixel);
+                this.dm.ToolTip = this.show ? "隐藏弹幕" : "显示弹幕";
+                this.fdm.Visible = this.show;
+            };
+            this.fdm = new DuiLabel {
+                Text = "发弹幕",
+                ForeColor = Color.White,
+                AutoSize = true
+            };
+            this.fdm.Font = new Font("微软雅黑", 16f, FontStyle.Regular, GraphicsUnit.Pixel);
+            this.fdm.TextRenderMode = TextRenderingHint.AntiAliasGridFit;
+            this.fdm.TextEffect = TextEffects.Shadow;
+            this.fdm.EffectValue = 1;
+            this.fdm.Cursor = Cursors.Hand;
+            this.fdm.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.fdm.Visible = this.show;
+            this.fdm.Location = new Point((this.MainPlayer.LyricForm.Width - this.fdm.Width) - 6, 6);
+            this.MainPlayer.LyricForm.DUIControls.Add(this.fdm);
+            this.MainPlayer.LyricForm.DUIControls.Add(this.box);
+            this.MainPlayer.LyricForm.LyricPaint += new EventHandler<PaintEventArgs>(this.LyricForm_LyricPaint);
+            this.MainPlayer.LyricForm.BackgroundVisibleChanged += new EventHandler(this.LyricForm_BackgroundVisibleChanged);
+            this.fdm.MouseClick += delegate (object a, DuiMouseEventArgs e) {
+                if (this.MainPlayer.MusicCore.PlayState != PlayStates.Stop)
+                {
+                    this.box.Visible = true;
+                }
+            };
+            for (int j = 0; j < this.brushs.Length; j++)
+            {
+                this.brushs[j] = new SolidBrush(ControlRender.ToColor(this.colors[j]));
+            }
+        }
+    }
+}
