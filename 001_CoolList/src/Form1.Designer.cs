@@ -37,6 +37,7 @@ namespace CoolList
             this.删除文件ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.更多音质ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.定位歌曲ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.歌曲搜索ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.添加到ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.前景色ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.正在播放ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -106,6 +107,7 @@ namespace CoolList
             this.删除文件ToolStripMenuItem,
             this.更多音质ToolStripMenuItem,
             this.定位歌曲ToolStripMenuItem,
+            this.歌曲搜索ToolStripMenuItem,
             this.添加到ToolStripMenuItem,
             this.前景色ToolStripMenuItem,
             this.背景色ToolStripMenuItem,
@@ -115,7 +117,7 @@ namespace CoolList
             this.dSkinContextMenuStrip1.ItemSplitter = System.Drawing.Color.FromArgb(60, 148, 212);
             this.dSkinContextMenuStrip1.Name = "dSkinContextMenuStrip1";
             this.dSkinContextMenuStrip1.RadiusStyle = DSkin.Common.RoundStyle.None;
-            this.dSkinContextMenuStrip1.Size = new System.Drawing.Size(160, 394);
+            this.dSkinContextMenuStrip1.Size = new System.Drawing.Size(160, 420);
             this.dSkinContextMenuStrip1.SkinAllColor = true;
             this.dSkinContextMenuStrip1.TitleAnamorphosis = false;
             this.dSkinContextMenuStrip1.TitleColor = System.Drawing.Color.Transparent;
@@ -231,6 +233,13 @@ namespace CoolList
             this.定位歌曲ToolStripMenuItem.Size = new System.Drawing.Size(159, 26);
             this.定位歌曲ToolStripMenuItem.Text = "定位歌曲";
             this.定位歌曲ToolStripMenuItem.Click += new System.EventHandler(this.定位歌曲ToolStripMenuItem_Click);
+            // 
+            // 歌曲搜索ToolStripMenuItem
+            // 
+            this.歌曲搜索ToolStripMenuItem.Name = "歌曲搜索ToolStripMenuItem";
+            this.歌曲搜索ToolStripMenuItem.Size = new System.Drawing.Size(159, 26);
+            this.歌曲搜索ToolStripMenuItem.Text = "歌曲搜索";
+            this.歌曲搜索ToolStripMenuItem.Click += new System.EventHandler(this.歌曲搜索ToolStripMenuItem_Click);
             // 
             // 添加到ToolStripMenuItem
             // 
@@ -771,6 +780,7 @@ namespace CoolList
         private System.Windows.Forms.ToolStripMenuItem 时长ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 删除文件ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 定位歌曲ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 歌曲搜索ToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem 背景色ToolStripMenuItem;
         private System.Windows.Forms.Timer timer2;
         private System.Windows.Forms.ToolStripMenuItem 频谱ToolStripMenuItem;

@@ -1,7 +1,3 @@
-using LYPlayer.Custom;
-using LYPlayer.Custom.Barrage;
-using LYPlayer.Custom.PlaceAttributes;
-using LYPlayer.Custom.ThisWebSite;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
