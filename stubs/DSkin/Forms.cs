@@ -96,6 +96,13 @@ namespace DSkin.Forms
             }
         }
 
+        /// <summary>Windows moved on screen (a slide in) get no expose event for their child controls here.</summary>
+        protected override void OnLocationChanged(EventArgs e)
+        {
+            base.OnLocationChanged(e);
+            Invalidate(true);
+        }
+
         /// <summary>The caption buttons from the right: close, maximise, minimise, then the extra ones.</summary>
         private List<object> Buttons()
         {
