@@ -610,16 +610,23 @@ namespace YL
                         var ly = lws[lrc];
                         // Widths are remeasured only when a row's current state differs from the
                         // last paint. The current font is 28px and the normal one 22px, so the
-                        // width must match the font the row is drawn in.
+                        // width must match the font the row is drawn in, and the cached canvas of
+                        // the other font is dropped.
                         if (current == index)
                         {
                             if (!ly.IsCurrent)
+                            {
                                 ly.Width = TextRenderer.MeasureText(lrc.Text, currentFont).Width;
+                                ly.Canvas = null;
+                            }
                         }
                         else
                         {
                             if (ly.IsCurrent)
+                            {
                                 ly.Width = TextRenderer.MeasureText(lrc.Text, lrcFont).Width;
+                                ly.Canvas = null;
+                            }
                         }
                         int w = ly.Width;
                         float x = (LyricsPanel.Width - w) / 2;

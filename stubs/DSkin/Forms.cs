@@ -54,6 +54,7 @@ namespace DSkin.Forms
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
                 | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
             FormBorderStyle = FormBorderStyle.None;
+            AllowDrop = true;
         }
 
         public event EventHandler<SystemButtonMouseClickEventArgs> SystemButtonMouseClick;
@@ -101,6 +102,12 @@ namespace DSkin.Forms
         {
             base.OnLocationChanged(e);
             Invalidate(true);
+        }
+
+        /// <summary>Windows Forms keeps a form at least MinimumSize big; Mono lets a smaller size through.</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, Math.Max(width, MinimumSize.Width), Math.Max(height, MinimumSize.Height), specified);
         }
 
         /// <summary>The caption buttons from the right: close, maximise, minimise, then the extra ones.</summary>

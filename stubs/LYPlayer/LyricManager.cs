@@ -98,8 +98,10 @@ namespace LYPlayer.Music
                         + (int)Math.Round(double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) * 1000));
                     rest = rest.Substring(m.Length);
                 }
-                foreach (var t in times)
-                    rows.Add(new LyricsRow(t, rest.Trim()));
+                // Blank lines (breaks between verses) are not rows: there is nothing to draw.
+                if (rest.Trim().Length > 0)
+                    foreach (var t in times)
+                        rows.Add(new LyricsRow(t, rest.Trim()));
             }
             foreach (var row in rows.OrderBy(r => r.Time))
                 lrcList.Add(row);
