@@ -96,16 +96,14 @@ namespace LYPlayer.Music
 
         public void SelectFile()
         {
-            var start = Environment.OSVersion.Platform == PlatformID.Win32NT
-                ? new ProcessStartInfo("explorer.exe", "/select,\"" + FileName + "\"")
-                : new ProcessStartInfo("xdg-open", "\"" + Path.GetDirectoryName(FileName) + "\"") { UseShellExecute = false };
+            Console.WriteLine("文件位置: " + FileName);
             try
             {
-                Process.Start(start);
+                Process.Start(new ProcessStartInfo("xdg-open", "\"" + Path.GetDirectoryName(FileName) + "\"") { UseShellExecute = false });
             }
             catch (Win32Exception)
             {
-                Console.WriteLine("文件位置: " + FileName);
+                // No file manager on this machine: the line above has said where the file is.
             }
         }
     }
