@@ -19,9 +19,18 @@ using Xunit;
 
 namespace Tests
 {
-    public class MellaViaTests
+    public class MellaViaTests : IDisposable
     {
         static readonly string MellaConfig = Path.Combine(Ui.Bin, "MellaVia.dll.config");
+
+        /// <summary>The sign-in is the player's static state: no test leaves a user signed in.</summary>
+        public void Dispose()
+        {
+            if (MemberManager.Member != null)
+            {
+                MemberManager.Logout();
+            }
+        }
 
         /// <summary>
         /// The barrage service on a free loopback port (not started when comments is null), named by the player's
@@ -287,6 +296,7 @@ namespace Tests
                     var text = Ui.Get<DuiTextBox>(box, "duiTextBox1");
                     Type(text, "你好 hi");
                     Assert.True(send.Enabled);
+                    Ui.Answer(f => f.Close());
                     Raise(Host(text), "OnKeyDown", new KeyEventArgs(Keys.Return));
                     Ui.WaitFor(() => Of<string>(plugin, "Text").Contains("你好 hi"));
                     var stored = service.Stored.Single();
