@@ -32,14 +32,14 @@ namespace DSkin.DirectUI
 
     public class DuiMouseEventArgs : MouseEventArgs
     {
-        public DuiMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta)
+        internal DuiMouseEventArgs(MouseButtons button, int clicks, int x, int y, int delta) : base(button, clicks, x, y, delta)
         {
         }
     }
 
     public class DuiControlEventArgs : EventArgs
     {
-        public DuiControlEventArgs(DuiBaseControl control)
+        internal DuiControlEventArgs(DuiBaseControl control)
         {
             Control = control;
         }
@@ -49,7 +49,7 @@ namespace DSkin.DirectUI
 
     public class AcceptTaskEventArgs : EventArgs
     {
-        public AcceptTaskEventArgs(string taskName)
+        internal AcceptTaskEventArgs(string taskName)
         {
             TaskName = taskName;
         }

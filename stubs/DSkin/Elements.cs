@@ -375,8 +375,8 @@ namespace DSkin.DirectUI
         public bool IsEllipsePointButton { get; set; }
         public Color MainLineBorderColor { get; set; }
         public int MainLineBorderWidth { get; set; }
-        public Brush MainLineBrushDown { get; set; }
-        public Brush MainLineBrushUp { get; set; }
+        internal Brush MainLineBrushDown { get; set; }
+        internal Brush MainLineBrushUp { get; set; }
         public Color MainLineColorDown { get; set; } = Color.Silver;
         public Color MainLineColorUp { get; set; } = Color.DodgerBlue;
         public int MainLineWidth { get; set; } = 4;

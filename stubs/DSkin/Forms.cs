@@ -27,7 +27,7 @@ namespace DSkin.Forms
 
     public class SystemButtonMouseClickEventArgs : EventArgs
     {
-        public SystemButtonMouseClickEventArgs(SystemButton button)
+        internal SystemButtonMouseClickEventArgs(SystemButton button)
         {
             Button = button;
         }

@@ -16,7 +16,7 @@ namespace LYPlayer
         private readonly Font font = new Font(FontFamily.GenericSansSerif, 30f, FontStyle.Bold, GraphicsUnit.Pixel);
         private bool backgroundVisible;
 
-        public LyricForm()
+        internal LyricForm()
         {
             FormBorderStyle = FormBorderStyle.None;
             ShowInTaskbar = false;

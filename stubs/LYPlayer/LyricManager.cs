@@ -131,7 +131,7 @@ namespace LYPlayer.Music
 
     public class LyricsRow
     {
-        public LyricsRow(int time, string text)
+        internal LyricsRow(int time, string text)
         {
             Time = time;
             Text = text;
@@ -140,7 +140,7 @@ namespace LYPlayer.Music
         /// <summary>
         /// Start of the row in milliseconds.
         /// </summary>
-        public int Time { get; }
+        internal int Time { get; }
 
         public string Text { get; }
 
@@ -196,7 +196,7 @@ namespace LYPlayer.Music
 
     public class CollectionEventArgs<T> : EventArgs
     {
-        public CollectionEventArgs(T item)
+        internal CollectionEventArgs(T item)
         {
             Item = item;
         }

@@ -7,7 +7,7 @@ namespace LYPlayer
 {
     public class Member
     {
-        public Member(string userName)
+        internal Member(string userName)
         {
             UserName = userName;
             foreach (char c in userName)
@@ -36,7 +36,7 @@ namespace LYPlayer
         public static event EventHandler Logined;
         public static event EventHandler Logouted;
 
-        public static void Login(Member member)
+        internal static void Login(Member member)
         {
             Member = member;
             Logined?.Invoke(null, EventArgs.Empty);

@@ -14,7 +14,7 @@ namespace LYPlayer.Music
         private int lastStream;
         private int volume = 100;
 
-        public MusicCore()
+        internal MusicCore()
         {
             FileName = "";
             TagsInfo = new MusicTags("");
@@ -51,7 +51,7 @@ namespace LYPlayer.Music
             }
         }
 
-        public static string FormatTime(double seconds)
+        internal static string FormatTime(double seconds)
         {
             int s = (int)seconds;
             return (s / 60).ToString("00") + ":" + (s % 60).ToString("00");
@@ -62,7 +62,7 @@ namespace LYPlayer.Music
             return FormatTime(CurrentTime);
         }
 
-        public void Play(string fileName)
+        internal void Play(string fileName)
         {
             Close();
             FileName = fileName;
@@ -82,7 +82,7 @@ namespace LYPlayer.Music
             TagsInfo.LoadImage();
         }
 
-        public void Pause()
+        internal void Pause()
         {
             if (PlayState == PlayStates.Playing)
             {
@@ -91,7 +91,7 @@ namespace LYPlayer.Music
             }
         }
 
-        public void Resume()
+        internal void Resume()
         {
             if (Stream != 0 && PlayState != PlayStates.Playing)
             {

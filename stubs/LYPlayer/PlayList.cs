@@ -32,7 +32,7 @@ namespace LYPlayer
         public string Time { get; private set; }
         public int Count { get; internal set; }
         public string Url { get; private set; }
-        public PlayList List { get; private set; }
+        internal PlayList List { get; private set; }
         public MusicInfo MusicInfo { get; private set; }
     }
 }
@@ -81,7 +81,7 @@ namespace LYPlayer.Music
 
     public class MusicInfo
     {
-        public MusicInfo(string fileName, string title, string singer, string time)
+        internal MusicInfo(string fileName, string title, string singer, string time)
         {
             FileName = fileName;
             Title = title;
@@ -113,7 +113,7 @@ namespace LYPlayer.Music
     {
         private static readonly string[] imageExtensions = { ".jpg", ".jpeg", ".png", ".bmp" };
 
-        public MusicTags(string fileName)
+        internal MusicTags(string fileName)
         {
             FileName = fileName ?? "";
             IsLocalFile = !FileName.Contains("://");

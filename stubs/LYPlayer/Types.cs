@@ -58,7 +58,7 @@ namespace LYPlayer.Music
 
     public class MusicEventArgs : EventArgs
     {
-        public MusicEventArgs(PlayStates state)
+        internal MusicEventArgs(PlayStates state)
         {
             PlayState = state;
         }
