@@ -82,21 +82,6 @@ namespace Tests
             Ui.Call(host, method, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
-        /// <summary>A left click on the element, through its host control's mouse handling.</summary>
-        static void Click(DuiBaseControl element)
-        {
-            var root = element;
-            while (root.Parent != null)
-            {
-                root = root.Parent;
-            }
-            var host = Ui.Get<Control>(root, "host");
-            var p = element.LocationToControl;
-            p.Offset(element.Width / 2, element.Height / 2);
-            Mouse(host, "OnMouseDown", p.X, p.Y);
-            Mouse(host, "OnMouseUp", p.X, p.Y);
-        }
-
         /// <summary>Presses the row, drags it to y in the list and releases it there.</summary>
         static void Drag(Form1 form, DuiBaseControl row, int y)
         {
@@ -198,7 +183,7 @@ namespace Tests
                 var form = Skin(Ui.Player());
                 int edge = Screen.FromControl(form).WorkingArea.Width;
                 Assert.Equal(edge - form.Width, form.Left);
-                Click(Get<DuiIcon>(form, "duiIcon4"));
+                Ui.Click(Get<DuiIcon>(form, "duiIcon4"));
                 Ui.WaitFor(() => State(form) == "Hide");
                 Assert.Equal(edge, form.Left);
                 var handle = Get<DSkinBaseControl>(form, "dSkinBaseControl1");
@@ -206,7 +191,7 @@ namespace Tests
                 Ui.WaitFor(() => form.Left == edge - 25 && handle.Top == 400 - handle.Height / 2);
                 Cursor.Position = new Point(800, 400);
                 Ui.WaitFor(() => form.Left == edge);
-                Click(Get<DuiGraphics>(form, "duiGraphics1"));
+                Ui.Click(Get<DuiGraphics>(form, "duiGraphics1"));
                 Ui.WaitFor(() => State(form) == "Show");
                 Assert.Equal(edge - form.Width, form.Left);
             });
@@ -244,14 +229,14 @@ namespace Tests
                 var player = Player3();
                 var form = Skin(player);
                 var list = player.CurrentList;
-                Click(Get<DuiIcon>(form, "duiIcon3"));
+                Ui.Click(Get<DuiIcon>(form, "duiIcon3"));
                 Assert.Equal(PlayStates.Playing, player.MusicCore.PlayState);
                 Assert.Same(list[0], player.PlayItem);
-                Click(Get<DuiIcon>(form, "duiIcon2"));
+                Ui.Click(Get<DuiIcon>(form, "duiIcon2"));
                 Assert.Same(list[1], player.PlayItem);
-                Click(Get<DuiIcon>(form, "duiIcon1"));
+                Ui.Click(Get<DuiIcon>(form, "duiIcon1"));
                 Assert.Same(list[0], player.PlayItem);
-                Click(Get<DuiIcon>(form, "duiIcon3"));
+                Ui.Click(Get<DuiIcon>(form, "duiIcon3"));
                 Assert.Equal(PlayStates.Paused, player.MusicCore.PlayState);
 
                 var slider = Get<DuiTrackBar>(form, "duiTrackBar1");
@@ -312,7 +297,7 @@ namespace Tests
                 var player = Player3();
                 var form = Skin(player);
                 var cat = player.CurrentList[0].FileName;
-                Click(Rows(form)[0]);
+                Ui.Click(Rows(form)[0]);
                 Reply(DialogResult.No);
                 Menu(form, "删除选中ToolStripMenuItem");
                 Assert.Equal(3, player.CurrentList.Count);
@@ -323,7 +308,7 @@ namespace Tests
 
                 var ant = player.CurrentList[0].FileName;
                 player.Play(player.CurrentList[0]);
-                Click(Rows(form)[0]);
+                Ui.Click(Rows(form)[0]);
                 Reply(DialogResult.Yes);
                 Menu(form, "删除文件ToolStripMenuItem");
                 Assert.Equal(PlayStates.Stoped, player.MusicCore.PlayState);
@@ -342,7 +327,7 @@ namespace Tests
                 var player = Player3();
                 var form = Skin(player);
                 var file = player.CurrentList[1].FileName;
-                Click(Rows(form)[1]);
+                Ui.Click(Rows(form)[1]);
                 Menu(form, "歌曲信息ToolStripMenuItem");
                 var details = Application.OpenForms.OfType<MusicDetailsForm>().Single();
                 Assert.Contains(file, details.Controls["detailsBox"].Text);
@@ -383,7 +368,7 @@ namespace Tests
                 var player = new MainPlayer();
                 player.AddMusicFiles(Enumerable.Range(10, 40).Select(i => Ui.Wav(folder, "S - " + i + ".wav", 1)).ToArray());
                 var form = Skin(player);
-                Click(Rows(form)[2]);
+                Ui.Click(Rows(form)[2]);
                 Assert.Contains("在线搜索: S - 12", Output(() => Menu(form, "更多音质ToolStripMenuItem")));
                 player.Play(player.CurrentList[30]);
                 Menu(form, "定位歌曲ToolStripMenuItem");
@@ -535,7 +520,7 @@ namespace Tests
                 var form = Skin(player);
                 player.MainContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "新建列表").PerformClick();
                 var switcher = Get<DSkinContextMenuStrip>(form, "dSkinContextMenuStrip2");
-                Click(Get<DuiIcon>(form, "duiIcon5"));
+                Ui.Click(Get<DuiIcon>(form, "duiIcon5"));
                 Assert.True(switcher.Visible);
                 Assert.Equal(new[] { "默认列表", "新建列表1" }, switcher.Items.Cast<ToolStripItem>().Select(i => i.Text));
                 switcher.Items[1].PerformClick();
@@ -560,15 +545,15 @@ namespace Tests
                 var mode = Get<DuiIcon>(form, "duiIcon7");
                 box.Text = "AN";
                 Assert.Equal(new[] { "C - Ant" }, Shown(form));
-                Assert.Equal("", Output(() => Click(Get<DuiIcon>(form, "duiIcon6"))));
-                Click(mode);
+                Assert.Equal("", Output(() => Ui.Click(Get<DuiIcon>(form, "duiIcon6"))));
+                Ui.Click(mode);
                 Assert.Equal("搜索在线歌曲", box.WaterText);
                 Assert.Equal(3, Shown(form).Length);
-                Assert.Contains("在线搜索: AN", Output(() => Click(Get<DuiIcon>(form, "duiIcon6"))));
+                Assert.Contains("在线搜索: AN", Output(() => Ui.Click(Get<DuiIcon>(form, "duiIcon6"))));
                 Assert.Contains("在线搜索: AN", Output(() => Ui.Call(box, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Enter))));
                 box.Text = "bee";
                 Assert.Equal(3, Shown(form).Length);
-                Click(mode);
+                Ui.Click(mode);
                 Assert.Equal("搜索列表歌曲", box.WaterText);
                 Assert.Equal(new[] { "A - Bee" }, Shown(form));
             });
@@ -596,7 +581,7 @@ namespace Tests
             {
                 var player = Player3();
                 var form = Skin(player);
-                Click(Rows(form)[0]);
+                Ui.Click(Rows(form)[0]);
                 Drag(form, Rows(form)[0], 80);
                 Assert.Equal(new[] { "C - Ant", "A - Bee", "B - Cat" }, Names(player.CurrentList));
                 Assert.Equal(new[] { "C - Ant", "A - Bee", "B - Cat" }, Saved(0));
@@ -658,7 +643,7 @@ namespace Tests
                 Assert.Equal(DragDropEffects.Copy, Drop(form, text, upper));
                 Assert.Equal(new[] { "B - Cat", "C - Ant", "A - Bee", "D - Dog" }, Names(player.CurrentList));
 
-                Click(Rows(form)[1]);
+                Ui.Click(Rows(form)[1]);
                 var cat = player.CurrentList[0].FileName;
                 Drop(form, cat, Path.Combine(Path.GetDirectoryName(cat), ".", Path.GetFileName(cat).ToUpper()));
                 Assert.Equal(4, player.CurrentList.Count);

@@ -119,26 +119,12 @@ namespace Tests
             Ui.Pump(20);
         }
 
-        static Control Host(DuiBaseControl element)
-        {
-            return (Control)typeof(DuiBaseControl).GetProperty("Host", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(element);
-        }
-
-        /// <summary>Presses and releases the left button over the element, as its host control receives them.</summary>
-        static void Click(DuiBaseControl element)
-        {
-            var p = element.LocationToControl;
-            p.Offset(element.Width / 2, element.Height / 2);
-            Raise(Host(element), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-            Raise(Host(element), "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0));
-        }
-
         static void Type(DuiBaseControl box, string text)
         {
-            Click(box);
+            Ui.Click(box);
             foreach (char c in text)
             {
-                Raise(Host(box), "OnKeyPress", new KeyPressEventArgs(c));
+                Raise(Ui.Host(box), "OnKeyPress", new KeyPressEventArgs(c));
             }
         }
 
@@ -188,7 +174,7 @@ namespace Tests
         static InputBox OpenInputBox(MainPlayer player, Plugin plugin)
         {
             Hover(player);
-            Click(Label(player, "发弹幕"));
+            Ui.Click(Label(player, "发弹幕"));
             return Ui.Get<InputBox>(plugin, "box");
         }
 
@@ -217,11 +203,11 @@ namespace Tests
                 Join(player);
                 Hover(player);
                 var toggle = Label(player, "弹幕");
-                Click(toggle);
+                Ui.Click(toggle);
                 Assert.Equal("False", new Config(MellaConfig).GetValue("ShowBarrage"));
                 Assert.True(toggle.Font.Strikeout);
                 Assert.False(Label(player, "发弹幕").Visible);
-                Click(toggle);
+                Ui.Click(toggle);
                 Assert.Equal("True", new Config(MellaConfig).GetValue("ShowBarrage"));
                 Assert.False(toggle.Font.Strikeout);
                 Assert.True(Label(player, "发弹幕").Visible);
@@ -297,7 +283,7 @@ namespace Tests
                     Type(text, "你好 hi");
                     Assert.True(send.Enabled);
                     Ui.Answer(f => f.Close());
-                    Raise(Host(text), "OnKeyDown", new KeyEventArgs(Keys.Return));
+                    Raise(Ui.Host(text), "OnKeyDown", new KeyEventArgs(Keys.Return));
                     Ui.WaitFor(() => Of<string>(plugin, "Text").Contains("你好 hi"));
                     var stored = service.Stored.Single();
                     Assert.Equal(new object[] { "One", "A", "你好 hi", "tester" }, new object[] { stored.Song, stored.Singer, stored.Content, stored.UserName });
@@ -324,7 +310,7 @@ namespace Tests
                 {
                     Raise(pick.Item1, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                     pick.Item1.InnerListBox.Value = pick.Item2 / (pick.Item1.Items.Count - 1.0);
-                    Click(pick.Item1.Items[pick.Item2]);
+                    Ui.Click(pick.Item1.Items[pick.Item2]);
                 }
                 var saved = new Config(MellaConfig);
                 Assert.Equal(new object[] { names.Items[0].Text, FontStyle.Bold, 30 }, new object[] { plugin.FontName, plugin.FontStyle, plugin.FontSize });
@@ -335,13 +321,13 @@ namespace Tests
                 Ui.Answer(d => added = PickColour(d, 3));
                 Raise(Ui.Get<DSkinButton>(form, "dSkinButton3"), "OnClick", EventArgs.Empty);
                 Assert.Equal(new[] { Color.White, Color.Gold, Color.DeepSkyBlue, added }.Select(c => c.ToArgb()), plugin.Colors.Select(c => c.ToArgb()));
-                Click(swatches.Items[1]);
+                Ui.Click(swatches.Items[1]);
                 Ui.Answer(d => edited = PickColour(d, 10));
                 Raise(Ui.Get<DSkinButton>(form, "dSkinButton4"), "OnClick", EventArgs.Empty);
                 Assert.Equal(edited.ToArgb(), plugin.Colors[1].ToArgb());
                 for (int i = 0; i < 4; i++)
                 {
-                    Click(swatches.Items[0]);
+                    Ui.Click(swatches.Items[0]);
                     Raise(Ui.Get<DSkinButton>(form, "dSkinButton5"), "OnClick", EventArgs.Empty);
                 }
                 Assert.Equal(added.ToArgb(), plugin.Colors.Single().ToArgb());
@@ -426,7 +412,7 @@ namespace Tests
                         f.Close();
                     });
                     var send = Ui.Get<DuiButton>(box, "duiButton1");
-                    Click(send);
+                    Ui.Click(send);
                     Ui.WaitFor(() => shown != null && send.Text == "发送弹幕");
                     Assert.Equal(message, shown);
                     Assert.Empty(Items(plugin));
@@ -454,7 +440,7 @@ namespace Tests
                         title = f.Text;
                         AnswerSignIn(f);
                     });
-                    Raise(Host(text), "OnKeyDown", new KeyEventArgs(Keys.Return));
+                    Raise(Ui.Host(text), "OnKeyDown", new KeyEventArgs(Keys.Return));
                     Ui.WaitFor(() => title != null);
                     Assert.Equal("登录", title);
                     Assert.Equal("tester", MemberManager.Member.UserName);

@@ -1,10 +1,12 @@
 // Test helpers: each test joins the parts as example/Program.cs does, on its own UI thread with a message pump.
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DSkin.DirectUI;
 using LYPlayer;
 using Xunit;
 
@@ -116,6 +118,28 @@ namespace Tests
         public static object Call(object owner, string name, params object[] args)
         {
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Raises a mouse event on a control (or a menu item) as Windows Forms does, at p.</summary>
+        public static void Mouse(object target, string name, Point p, MouseButtons button = MouseButtons.Left)
+        {
+            Call(target, name, new MouseEventArgs(button, 1, p.X, p.Y, 0));
+        }
+
+        /// <summary>The control that hosts a DirectUI element.</summary>
+        public static Control Host(DuiBaseControl element)
+        {
+            return (Control)typeof(DuiBaseControl).GetProperty("Host", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(element, null);
+        }
+
+        /// <summary>Presses and releases a mouse button over the element (at x, else its middle), through its host control.</summary>
+        public static void Click(DuiBaseControl element, MouseButtons button = MouseButtons.Left, int x = -1)
+        {
+            var p = element.LocationToControl;
+            p.Offset(x < 0 ? element.Width / 2 : x, element.Height / 2);
+            Mouse(Host(element), "OnMouseDown", p, button);
+            Mouse(Host(element), "OnMouseUp", p, button);
+            Pump(20);
         }
 
         /// <summary>Writes a 16-bit mono PCM WAV of a sine tone (or silence when hz is 0).</summary>

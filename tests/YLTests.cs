@@ -46,37 +46,12 @@ namespace Tests
             return typeof(YL.Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
-        /// <summary>Presses and releases a mouse button over the element, through its host control.</summary>
-        static void Click(DuiBaseControl element, MouseButtons button = MouseButtons.Left, int x = -1)
-        {
-            var p = element.LocationToControl;
-            p.Offset(x < 0 ? element.Width / 2 : x, element.Height / 2);
-            var host = Host(element);
-            Mouse(host, "OnMouseDown", p, button);
-            Mouse(host, "OnMouseUp", p, button);
-            Ui.Pump(20);
-        }
-
-        static Control Host(DuiBaseControl element)
-        {
-            while (element.Parent != null)
-            {
-                element = element.Parent;
-            }
-            return Ui.Get<Control>(element, "host");
-        }
-
-        static void Mouse(object target, string name, Point p, MouseButtons button = MouseButtons.Left)
-        {
-            Ui.Call(target, name, new MouseEventArgs(button, 1, p.X, p.Y, 0));
-        }
-
         /// <summary>Clicks the caption's system button at the given place from the right (0 is close).</summary>
         static void CaptionButton(Form form, int index)
         {
             var p = new Point(form.ClientSize.Width - 4 - 32 * index - 16, 12);
-            Mouse(form, "OnMouseDown", p);
-            Mouse(form, "OnMouseUp", p);
+            Ui.Mouse(form, "OnMouseDown", p);
+            Ui.Mouse(form, "OnMouseUp", p);
         }
 
         static string[] Names(PlayList list)
@@ -123,10 +98,10 @@ namespace Tests
             var row = list.Items[selected[0]];
             var from = new Point(20, row.LocationToControl.Y + row.Height / 2);
             var to = new Point(20, y + list.ListTop);
-            Mouse(list, "OnMouseDown", from);
-            Mouse(list, "OnMouseMove", to);
-            Mouse(list, "OnMouseMove", to);
-            Mouse(list, "OnMouseUp", to);
+            Ui.Mouse(list, "OnMouseDown", from);
+            Ui.Mouse(list, "OnMouseMove", to);
+            Ui.Mouse(list, "OnMouseMove", to);
+            Ui.Mouse(list, "OnMouseUp", to);
             Ui.Pump(20);
         }
 
@@ -207,7 +182,7 @@ namespace Tests
                 var form = Skin(player);
                 var panel = F<DSkinPanel>(form, "dSkinPanel2");
                 Assert.Equal(60, panel.Width);
-                Click(F<DuiIcon>(form, "duiIcon1"));
+                Ui.Click(F<DuiIcon>(form, "duiIcon1"));
                 Ui.Pump(50);
                 Assert.Equal(200, panel.Width);
                 Assert.Equal("True", new Config(ConfigFile).GetValue("ShowTab"));
@@ -219,15 +194,15 @@ namespace Tests
                 Console.SetOut(output);
                 try
                 {
-                    Click(tabs.Items[1], MouseButtons.Left, 120);
-                    Click(tabs.Items[2], MouseButtons.Left, 120);
+                    Ui.Click(tabs.Items[1], MouseButtons.Left, 120);
+                    Ui.Click(tabs.Items[2], MouseButtons.Left, 120);
                 }
                 finally
                 {
                     Console.SetOut(old);
                 }
                 Assert.Equal(new[] { "在线搜索: A - One", "本地音乐管理" }, output.ToString().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
-                Click(F<DuiIcon>(form, "duiIcon1"));
+                Ui.Click(F<DuiIcon>(form, "duiIcon1"));
                 Assert.Equal(60, panel.Width);
                 Assert.Equal("False", new Config(ConfigFile).GetValue("ShowTab"));
             });
@@ -264,27 +239,27 @@ namespace Tests
                 var player = Ui.Player("A - One", "B - Two");
                 var form = Skin(player);
                 var play = F<DuiIcon>(form, "duiIcon5");
-                Click(play);
+                Ui.Click(play);
                 Assert.Equal(PlayStates.Playing, player.MusicCore.PlayState);
                 Assert.Equal(FontAwesomeChars.fa_pause, play.Icon);
-                Click(F<DuiIcon>(form, "duiIcon3"));
+                Ui.Click(F<DuiIcon>(form, "duiIcon3"));
                 Assert.Equal("B - Two", player.MusicCore.TagsInfo.Name);
-                Click(F<DuiIcon>(form, "duiIcon4"));
+                Ui.Click(F<DuiIcon>(form, "duiIcon4"));
                 Assert.Equal("A - One", player.MusicCore.TagsInfo.Name);
                 var bar = F<DuiTrackBar>(form, "duiProgressBar1");
                 Ui.WaitFor(() => bar.Value > 0 && F<DuiLabel>(form, "duiLabel1").Text == "00:01");
                 Assert.Equal("00:03", F<DuiLabel>(form, "duiLabel2").Text);
-                Click(play);
+                Ui.Click(play);
                 Assert.Equal(PlayStates.Paused, player.MusicCore.PlayState);
                 Assert.Equal(FontAwesomeChars.fa_play, play.Icon);
-                Click(bar, MouseButtons.Left, bar.Width * 3 / 4);
+                Ui.Click(bar, MouseButtons.Left, bar.Width * 3 / 4);
                 Assert.InRange(player.MusicCore.CurrentTime, 2.1, 2.4);
                 var volume = F<DSkinTrackBar>(form, "dSkinTrackBar1");
-                Click(F<DuiIcon>(form, "duiIcon2"));
+                Ui.Click(F<DuiIcon>(form, "duiIcon2"));
                 Assert.True(volume.Visible);
                 var bottom = new Point(volume.Width / 2, volume.Height - 1);
-                Mouse(volume, "OnMouseDown", bottom);
-                Mouse(volume, "OnMouseUp", bottom);
+                Ui.Mouse(volume, "OnMouseDown", bottom);
+                Ui.Mouse(volume, "OnMouseUp", bottom);
                 Assert.Equal(0, player.MusicCore.Volume);
                 Assert.Equal(FontAwesomeChars.fa_volume_off, F<DuiIcon>(form, "duiIcon2").Icon);
             });
@@ -300,7 +275,7 @@ namespace Tests
                 var button = F<DuiPictureBox>(form, "duiPictureBox1");
                 var seen = Enumerable.Range(0, 4).Select(i =>
                 {
-                    Click(button);
+                    Ui.Click(button);
                     return (int)player.PlayMode + " " + button.ToolTip + " " + (button.Image == Static(new[] { "ShufflePlay", "SingleCycle", "ListCycle", "OrderPlay" }[i]));
                 });
                 Assert.Equal(new[] { "1 随机播放 True", "2 单曲循环 True", "3 列表循环 True", "0 顺序播放 True" }, seen.ToArray());
@@ -352,9 +327,9 @@ namespace Tests
                 Ui.Call(F<DSkinPictureBox>(form, "dSkinPictureBox3"), "OnClick", EventArgs.Empty);
                 Assert.Equal(Rectangle.Empty, Lit(form, 0, panel.Height));
                 bool shown = player.LyricVisible;
-                Click(F<DuiPictureBox>(form, "duiPictureBox2"));
+                Ui.Click(F<DuiPictureBox>(form, "duiPictureBox2"));
                 Assert.Equal(!shown, player.LyricVisible);
-                Click(F<DuiPictureBox>(form, "duiPictureBox2"));
+                Ui.Click(F<DuiPictureBox>(form, "duiPictureBox2"));
                 Assert.Equal(shown, player.LyricVisible);
             });
         }
@@ -368,11 +343,11 @@ namespace Tests
                 var form = Skin(player);
                 player.Play(player.CurrentList[0]);
                 var heart = F<DuiPictureBox>(form, "duiPictureBox3");
-                Click(heart);
+                Ui.Click(heart);
                 Assert.True(player.IsLike(player.PlayItem));
                 Assert.Same(Static("like"), heart.Image);
                 Assert.Equal(new[] { "A - One" }, Saved(1));
-                Click(heart);
+                Ui.Click(heart);
                 Assert.False(player.IsLike(player.PlayItem));
                 Assert.Same(Static("unlike"), heart.Image);
             });
@@ -387,10 +362,10 @@ namespace Tests
                 Item(player.MainContextMenuStrip.Items, "新建列表").PerformClick();
                 player.AddMusicFiles(Ui.Songs("B - Two"), player.MusicLists[1]);
                 var form = Skin(player);
-                Click(F<DuiIcon>(form, "duiIcon6"));
+                Ui.Click(F<DuiIcon>(form, "duiIcon6"));
                 var menu = F<DSkinContextMenuStrip>(form, "dSkinContextMenuStrip1");
                 Assert.Equal(new[] { "默认列表", "新建列表1" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
-                Mouse(menu.Items[1], "OnMouseDown", Point.Empty);
+                Ui.Mouse(menu.Items[1], "OnMouseDown", Point.Empty);
                 menu.Close();
                 Assert.Equal(1, player.ListId);
                 Assert.Equal("新建列表1", F<DuiLabel>(form, "duiLabel3").Text);
@@ -409,7 +384,7 @@ namespace Tests
                 player.MusicLists[2].PlayListType = PlayListTypes.BatchMusic;
                 var form = Skin(player);
                 var menu = F<DSkinContextMenuStrip>(form, "dSkinContextMenuStrip2");
-                Click(F<DSkinListBox>(form, "playList").Items[0], MouseButtons.Right);
+                Ui.Click(F<DSkinListBox>(form, "playList").Items[0], MouseButtons.Right);
                 Ui.WaitFor(() => menu.Visible);
                 var addTo = F<ToolStripMenuItem>(form, "添加到ToolStripMenuItem");
                 Assert.Equal(new[] { "新建列表1" }, addTo.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
@@ -419,7 +394,7 @@ namespace Tests
                     said = f.Controls.OfType<Label>().First().Text;
                     ((Button)f.AcceptButton).PerformClick();
                 });
-                Mouse(addTo.DropDownItems[0], "OnMouseDown", Point.Empty);
+                Ui.Mouse(addTo.DropDownItems[0], "OnMouseDown", Point.Empty);
                 menu.Close();
                 Assert.Equal("已将歌曲添加添加到 新建列表1", said);
                 Assert.Equal(new[] { "A - One" }, Saved(1));
@@ -452,12 +427,12 @@ namespace Tests
             {
                 var player = Ui.Player("A - One", "B - Two", "C - Twelve");
                 var form = Skin(player);
-                Click(F<DuiIcon>(form, "duiIcon10"));
+                Ui.Click(F<DuiIcon>(form, "duiIcon10"));
                 Assert.True(F<DSkinPanel>(form, "dSkinPanel6").Visible);
                 F<DSkinTextBox>(form, "dSkinTextBox1").Text = "TW";
                 var rows = F<DSkinListBox>(form, "playList").Items;
                 Assert.Equal(new[] { false, true, true }, rows.Select(r => r.Visible));
-                Click(F<DuiIcon>(form, "duiIcon11"));
+                Ui.Click(F<DuiIcon>(form, "duiIcon11"));
                 Assert.False(F<DSkinPanel>(form, "dSkinPanel6").Visible);
                 Assert.All(rows, r => Assert.True(r.Visible));
             });
@@ -552,7 +527,7 @@ namespace Tests
                 var button = F<DuiPictureBox>(form, "duiPictureBox1");
                 Assert.Equal("单曲循环", button.ToolTip);
                 Assert.Same(Static("SingleCycle"), button.Image);
-                Click(button);
+                Ui.Click(button);
                 Assert.Equal(PlayModes.ListCycle, player.PlayMode);
             });
         }
