@@ -93,18 +93,6 @@ namespace Tests
             Mouse(list, "OnMouseUp", 10, y);
         }
 
-        /// <summary>Drags files from outside onto the form; the drop happens only when DragEnter accepts it.</summary>
-        static DragDropEffects Drop(Form1 form, params string[] files)
-        {
-            var e = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-            Ui.Call(form, "OnDragEnter", e);
-            if (e.Effect != DragDropEffects.None)
-            {
-                Ui.Call(form, "OnDragDrop", e);
-            }
-            return e.Effect;
-        }
-
         static IEnumerable<Control> All(Control c)
         {
             foreach (Control child in c.Controls)
@@ -269,7 +257,7 @@ namespace Tests
                 Ui.Wav(folder, "Y - Two.wav", 1);
                 File.WriteAllText(Path.Combine(folder, "notes.txt"), "x");
                 Ui.Wav(Path.Combine(folder, "sub"), "Z - Three.wav", 1);
-                Assert.Equal(DragDropEffects.Copy, Drop(form, folder));
+                Assert.Equal(DragDropEffects.Copy, Ui.Drop(form, folder));
                 Assert.Equal(new[] { "W - Zero", "X - One", "Y - Two" }, Names(player.CurrentList));
                 Assert.Equal(new[] { "W - Zero", "X - One", "Y - Two" }, Rows(form).Select(r => r.MusicName));
             });
@@ -639,18 +627,18 @@ namespace Tests
                 Directory.CreateDirectory(folder);
                 File.WriteAllText(text, "x");
                 var upper = Ui.Wav(folder, "D - Dog.WAV", 1);
-                Assert.Equal(DragDropEffects.None, Drop(form, text));
-                Assert.Equal(DragDropEffects.Copy, Drop(form, text, upper));
+                Assert.Equal(DragDropEffects.None, Ui.Drop(form, text));
+                Assert.Equal(DragDropEffects.Copy, Ui.Drop(form, text, upper));
                 Assert.Equal(new[] { "B - Cat", "C - Ant", "A - Bee", "D - Dog" }, Names(player.CurrentList));
 
                 Ui.Click(Rows(form)[1]);
                 var cat = player.CurrentList[0].FileName;
-                Drop(form, cat, Path.Combine(Path.GetDirectoryName(cat), ".", Path.GetFileName(cat).ToUpper()));
+                Ui.Drop(form, cat, Path.Combine(Path.GetDirectoryName(cat), ".", Path.GetFileName(cat).ToUpper()));
                 Assert.Equal(4, player.CurrentList.Count);
                 Assert.Same(Rows(form)[1], Get<DSkinListBox>(form, "playList").SelectedItem);
 
                 player.CurrentList.PlayListType = PlayListTypes.Radio;
-                Assert.Equal(DragDropEffects.None, Drop(form, Ui.Songs("E - Eel")));
+                Assert.Equal(DragDropEffects.None, Ui.Drop(form, Ui.Songs("E - Eel")));
                 Assert.Equal(4, player.CurrentList.Count);
             });
         }

@@ -142,6 +142,19 @@ namespace Tests
             Pump(20);
         }
 
+        /// <summary>Drags the files onto the form and drops them there if the form takes them; returns the effect it chose.</summary>
+        public static DragDropEffects Drop(Form form, params string[] files)
+        {
+            Assert.True(form.AllowDrop);
+            var e = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
+            Call(form, "OnDragEnter", e);
+            if (e.Effect != DragDropEffects.None)
+            {
+                Call(form, "OnDragDrop", e);
+            }
+            return e.Effect;
+        }
+
         /// <summary>Writes a 16-bit mono PCM WAV of a sine tone (or silence when hz is 0).</summary>
         public static string Wav(string folder, string name, double seconds, int hz = 440)
         {

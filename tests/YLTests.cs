@@ -75,18 +75,6 @@ namespace Tests
         }
 
         /// <summary>Drags files over the window and drops them there when the window accepts them, as the system does.</summary>
-        static DragDropEffects Drop(YL.Form1 form, params string[] paths)
-        {
-            Assert.True(form.AllowDrop);
-            var e = new DragEventArgs(new DataObject(DataFormats.FileDrop, paths), 0, 0, 0, DragDropEffects.All, DragDropEffects.None);
-            Ui.Call(form, "OnDragEnter", e);
-            if (e.Effect != DragDropEffects.None)
-            {
-                Ui.Call(form, "OnDragDrop", e);
-            }
-            return e.Effect;
-        }
-
         /// <summary>Selects the rows, presses the first one, drags it to y (in the list) and releases it there.</summary>
         static void DragRows(YL.Form1 form, int[] selected, int y)
         {
@@ -412,7 +400,7 @@ namespace Tests
             {
                 var player = Ui.Player("A - One", "B - Two");
                 var form = Skin(player);
-                Assert.Equal(DragDropEffects.Copy, Drop(form, Ui.Songs("C - Three")));
+                Assert.Equal(DragDropEffects.Copy, Ui.Drop(form, Ui.Songs("C - Three")));
                 Assert.Equal(new[] { "A - One", "B - Two", "C - Three" }, Saved());
                 DragRows(form, new[] { 0 }, 200);
                 Assert.Equal(new[] { "B - Two", "C - Three", "A - One" }, Names(player.CurrentList));
@@ -473,13 +461,13 @@ namespace Tests
                 File.WriteAllText(Path.Combine(disc, "readme.txt"), "");
                 int added = 0;
                 player.MusicFilesAddEnd += (s, e) => added++;
-                Assert.Equal(DragDropEffects.None, Drop(form, text));
-                Assert.Equal(DragDropEffects.Copy, Drop(form, player.CurrentList[0].FileName.ToUpper(), text));
+                Assert.Equal(DragDropEffects.None, Ui.Drop(form, text));
+                Assert.Equal(DragDropEffects.Copy, Ui.Drop(form, player.CurrentList[0].FileName.ToUpper(), text));
                 Assert.Equal(0, added);
-                Drop(form, Ui.Wav(folder, "B - Two.WAV", 1), disc);
+                Ui.Drop(form, Ui.Wav(folder, "B - Two.WAV", 1), disc);
                 Assert.Equal(new[] { "A - One", "B - Two", "C - Three" }, Saved());
                 player.CurrentList.PlayListType = PlayListTypes.BatchMusic;
-                Assert.Equal(DragDropEffects.None, Drop(form, Ui.Songs("E - Five")));
+                Assert.Equal(DragDropEffects.None, Ui.Drop(form, Ui.Songs("E - Five")));
                 Assert.Equal(3, player.CurrentList.Count);
             });
         }
