@@ -77,6 +77,9 @@ namespace DSkin.Forms
         public bool ShowSystemButtons { get; set; } = true;
         public SystemButtonCollection SystemButtons { get; } = new SystemButtonCollection();
 
+        /// <summary>Kept but not applied: the skin library's forms keep the sizes that their designers give.</summary>
+        public new AutoScaleMode AutoScaleMode { get; set; }
+
         public override Rectangle DisplayRectangle
         {
             get
