@@ -22,7 +22,10 @@ namespace Example
             plugin.Initialize();
             player.MainContextMenuStrip.Items.Add(plugin.ToolStripMenuItem);
             player.LyricVisible = true;
-            skin.UIClosed += (s, e) => Application.ExitThread();
+            // The player's tray icon: a click shows the skin again, e.g. after YL's Hide.
+            NotifyIcon tray = new NotifyIcon { Icon = LYPlayer.Properties.Resources.icon, Text = "灵音播放器", Visible = true };
+            tray.MouseClick += (s, e) => skin.ShowUI();
+            skin.UIClosed += (s, e) => { tray.Dispose(); Application.ExitThread(); };
             skin.ShowUI();
             Application.Run();
         }
