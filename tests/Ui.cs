@@ -21,6 +21,8 @@ namespace Tests
         /// <summary>Runs the body on a new STA thread, with the player's data and every part's settings as shipped.</summary>
         public static void Run(Action body)
         {
+            // Mono's file dialog falls back to the desktop folder when the folder it last showed is gone, and stops on a message box if that is missing too.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
             if (Directory.Exists(Path.Combine(Bin, "Data")))
             {
                 Directory.Delete(Path.Combine(Bin, "Data"), true);
