@@ -163,20 +163,29 @@ namespace Tests
             return w.ToString();
         }
 
-        [Fact]
-        public void C1_PanelSlidesInCollapsesPeeksAtTheEdgeAndReopensFromTheHandle()
+        [Theory]
+        [InlineData(0, 0)]
+        [InlineData(100, 50)] // taskbars docked at the left and at the top
+        public void C1_PanelSlidesInCollapsesPeeksAtTheEdgeAndReopensFromTheHandle(int left, int top)
         {
             Ui.Run(() =>
             {
                 var form = Skin(Ui.Player());
-                int edge = Screen.FromControl(form).WorkingArea.Width;
+                var screen = Screen.FromControl(form).WorkingArea;
+                // The working area that Load read from the screen, and the form placed in it as Load does.
+                var area = Rectangle.FromLTRB(left, top, screen.Right, screen.Bottom);
+                typeof(Form1).GetField("rect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, area);
+                form.Bounds = new Rectangle(form.Left, area.Y, form.Width, area.Height);
+                int edge = area.Right;
                 Assert.Equal(edge - form.Width, form.Left);
                 Ui.Click(Get<DuiIcon>(form, "duiIcon4"));
                 Ui.WaitFor(() => State(form) == "Hide");
                 Assert.Equal(edge, form.Left);
                 var handle = Get<DSkinBaseControl>(form, "dSkinBaseControl1");
+                Cursor.Position = new Point(edge - 1, top + 10);
+                Ui.WaitFor(() => form.Left == edge - 25 && handle.Top == 0);
                 Cursor.Position = new Point(edge - 1, 400);
-                Ui.WaitFor(() => form.Left == edge - 25 && handle.Top == 400 - handle.Height / 2);
+                Ui.WaitFor(() => handle.Top == 400 - handle.Height / 2 - top);
                 Cursor.Position = new Point(800, 400);
                 Ui.WaitFor(() => form.Left == edge);
                 Ui.Click(Get<DuiGraphics>(form, "duiGraphics1"));

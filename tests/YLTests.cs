@@ -306,12 +306,19 @@ namespace Tests
         {
             Ui.Run(() =>
             {
-                var player = LyricPlayer("[00:00.00]First line", "[00:02.00]Second line", "[00:04.00]Third line");
+                var player = LyricPlayer("[00:00.00]First line", "[00:01.00]", "[00:02.00]Second line", "[00:04.00]Third line");
                 var form = Skin(player);
                 player.Play(player.CurrentList[0]);
-                Ui.WaitFor(() => LyricManager.LrcList.Count == 3);
+                player.PlayOrPause();
+                Ui.WaitFor(() => LyricManager.LrcList.Count == 4);
                 var panel = F<DSkinPanel>(form, "LyricsPanel");
                 Assert.NotEqual(Rectangle.Empty, Lit(form, 0, panel.Height));
+                // A row that becomes the current one is drawn again in the larger font.
+                int l = F<Font>(form, "lrcFont").Height + 8, top = (panel.Height - l) / 2;
+                int before = Lit(form, top + 2 * l, top + 3 * l - 8).Width;
+                player.MusicCore.Schedule = 2.5 / 20;
+                Ui.WaitFor(() => LyricManager.CurrentIndex == 2);
+                Assert.True(Lit(form, top - 4, top + l - 4).Width > before);
                 Ui.Call(F<DSkinPictureBox>(form, "dSkinPictureBox3"), "OnClick", EventArgs.Empty);
                 Assert.Equal(Rectangle.Empty, Lit(form, 0, panel.Height));
                 bool shown = player.LyricVisible;
@@ -358,6 +365,11 @@ namespace Tests
                 Assert.Equal(1, player.ListId);
                 Assert.Equal("新建列表1", F<DuiLabel>(form, "duiLabel3").Text);
                 Assert.Equal(new[] { "B - Two" }, Rows(form));
+                // A player with no current list: no rows, no name.
+                typeof(MainPlayer).GetProperty("CurrentList").SetValue(player, null);
+                Ui.Call(form, "UpdateList");
+                Assert.Empty(Rows(form));
+                Assert.True(string.IsNullOrEmpty(F<DuiLabel>(form, "duiLabel3").Text));
             });
         }
 

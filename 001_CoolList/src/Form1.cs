@@ -67,9 +67,9 @@ namespace CoolList
         private void ShowUi()
         {
             State = states.Doing;
-            // Slides Left to rect.Width - Width, flush with the right edge of the working area.
+            // Slides Left to rect.Right - Width, flush with the right edge of the working area.
             // State stays Doing until the callback reports false.
-            this.DoEffect(Left, rect.Width - Width, 300, "Left", new Action<bool>(a =>
+            this.DoEffect(Left, rect.Right - Width, 300, "Left", new Action<bool>(a =>
             {
                 if (!a)
                 {
@@ -131,13 +131,13 @@ namespace CoolList
                     config.SetValue("SpectrumStyle", style.ToString());
                 };
             }
-            // The working area of the screen holding the form; rect.Width serves as the right edge
+            // The working area of the screen holding the form; rect.Right serves as the right edge
             // for every slide position.
             rect = System.Windows.Forms.Screen.FromControl(this).WorkingArea;
 
             playList.InnerScrollBar.BackColor = Color.Transparent;
             // The form starts just beyond the right edge, at full working-area height.
-            Bounds = new Rectangle(rect.Width, rect.Y, Width, rect.Height);
+            Bounds = new Rectangle(rect.Right, rect.Y, Width, rect.Height);
             playList.InnerDuiControl.Controls.Add(title);
             title.SendToBack();
             title.Top = (playList.Height - title.Height) / 2;
@@ -335,9 +335,9 @@ namespace CoolList
         private void HideUI()
         {
             State = states.Doing;
-            // Slides Left to rect.Width, just off the right edge. Hide is set only when the
+            // Slides Left to rect.Right, just off the right edge. Hide is set only when the
             // callback reports false.
-            this.DoEffect(Left, rect.Width, 300, "Left", new Action<bool>(a =>
+            this.DoEffect(Left, rect.Right, 300, "Left", new Action<bool>(a =>
             {
                 if (!a)
                 {
@@ -372,45 +372,45 @@ namespace CoolList
             Point point = System.Windows.Forms.Control.MousePosition;
             // Panel hidden and cursor within 3 px of the working area's right edge: the panel
             // peeks out 25 px and the handle follows the cursor vertically. An X of exactly
-            // rect.Width - 3 matches neither hidden branch.
-            if (State == states.Hide && point.X > rect.Width - 3)
+            // rect.Right - 3 matches neither hidden branch.
+            if (State == states.Hide && point.X > rect.Right - 3)
             {
                 this.TopMost = true;
-                this.DoEffect(Left, rect.Width - 25, 100, "Left", new Action<bool>(a =>
+                this.DoEffect(Left, rect.Right - 25, 100, "Left", new Action<bool>(a =>
                 {
                 }));
                 // Centres the handle on the cursor, clamped at the top and bottom. rect.Y is
                 // subtracted because Top is relative to the form, which sits at rect.Y. Example:
                 // handle height 151, point.Y 400, rect.Y 0 gives Top 400 - 75 = 325.
-                if (point.Y > dSkinBaseControl1.Height / 2 && point.Y < rect.Height - dSkinBaseControl1.Height / 2)
+                if (point.Y - rect.Y > dSkinBaseControl1.Height / 2 && point.Y < rect.Bottom - dSkinBaseControl1.Height / 2)
                 {
                     dSkinBaseControl1.Top = point.Y - dSkinBaseControl1.Height / 2 - rect.Y;
                 }
-                else if (point.Y <= dSkinBaseControl1.Height / 2)
+                else if (point.Y - rect.Y <= dSkinBaseControl1.Height / 2)
                 {
-                    dSkinBaseControl1.Top = 0 - rect.Y;
+                    dSkinBaseControl1.Top = 0;
                 }
                 else
                 {
-                    dSkinBaseControl1.Top = rect.Height - dSkinBaseControl1.Height - rect.Y;
+                    dSkinBaseControl1.Top = rect.Height - dSkinBaseControl1.Height;
                 }
             }
-            else if (State == states.Hide && point.X < rect.Width - 3)
+            else if (State == states.Hide && point.X < rect.Right - 3)
             {
                 // Panel hidden and cursor away from the edge: pull the peeking strip back off
                 // screen.
-                this.DoEffect(Left, rect.Width, 100, "Left", new Action<bool>(a =>
+                this.DoEffect(Left, rect.Right, 100, "Left", new Action<bool>(a =>
                 {
                 }));
             }
-            else if (point.X < rect.Width - Width && State == states.Show && canHide)
+            else if (point.X < rect.Right - Width && State == states.Show && canHide)
             {
                 // Panel shown, cursor left of it and no dialog open: hide after 3 s, but only if
                 // the same conditions still hold then. Ticks come every 500 ms, so several pending
                 // checks can overlap, and each one re-tests before hiding.
                 this.Sleep(3000, () =>
                 {
-                    if ((System.Windows.Forms.Control.MousePosition.X < rect.Width - Width && State == states.Show && canHide))
+                    if ((System.Windows.Forms.Control.MousePosition.X < rect.Right - Width && State == states.Show && canHide))
                     {
                         HideUI();
                     }
@@ -671,8 +671,8 @@ namespace CoolList
             if (item != null)
             {
                 // The row index is mapped onto Value 0..1. Example: index 5 of 11 rows gives 5 /
-                // 10 = 0.5.
-                playList.Value = (double)item.Index / (playList.Items.Count - 1);
+                // 10 = 0.5; a single row gives 0.
+                playList.Value = playList.Items.Count > 1 ? (double)item.Index / (playList.Items.Count - 1) : 0;
                 playList.SelectedItem = item.Item;
             }
         }
@@ -1167,7 +1167,7 @@ namespace CoolList
         private void Control_MouseUp(object sender, DuiMouseEventArgs e)
         {
             // Releases the cursor clip set in Control_MouseMove.
-            Cursor.Clip = Screen.PrimaryScreen.Bounds;
+            Cursor.Clip = Rectangle.Empty;
             startMove = false;
             isMouseDown = false;
             if (dif != null)

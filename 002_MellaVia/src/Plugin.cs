@@ -79,8 +79,13 @@ namespace MellaVia
                 if (this.fontName != value)
                 {
                     this.fontName = value;
+                    this.font.Dispose();
                     this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
                     this.config.SetValue("FontName", value);
+                    foreach (BarrageItem item in this.list)
+                    {
+                        item.Size = Size.Empty;
+                    }
                 }
             }
         }
@@ -96,6 +101,7 @@ namespace MellaVia
                 if (this.fontSize != value)
                 {
                     this.fontSize = value;
+                    this.font.Dispose();
                     this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
                     this.config.SetValue("FontSize", value.ToString());
                     foreach (BarrageItem item in this.list)
@@ -117,8 +123,13 @@ namespace MellaVia
                 if (this.fontStyle != value)
                 {
                     this.fontStyle = value;
+                    this.font.Dispose();
                     this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
                     this.config.SetValue("FontStyle", value.ToString());
+                    foreach (BarrageItem item in this.list)
+                    {
+                        item.Size = Size.Empty;
+                    }
                 }
             }
         }
@@ -214,16 +225,24 @@ namespace MellaVia
                     string songName = string.Empty;
                     string singerName = string.Empty;
                     bool loadBarrage = false;
-                    this.MainPlayer.Invoke(new MethodInvoker(() => {
-                        if (((this.lastFileName != this.MainPlayer.MusicCore.TagsInfo.FileName) && this.show) && !string.IsNullOrEmpty(this.MainPlayer.MusicCore.FileName))
-                        {
-                            this.list.Clear();
-                            this.lastFileName = this.MainPlayer.MusicCore.TagsInfo.FileName;
-                            loadBarrage = true;
-                            songName = MainPlayer.Instance.MusicCore.TagsInfo.Title;
-                            singerName = MainPlayer.Instance.MusicCore.TagsInfo.Artist;
-                        }
-                    }));
+                    try
+                    {
+                        this.MainPlayer.Invoke(new MethodInvoker(() => {
+                            if (((this.lastFileName != this.MainPlayer.MusicCore.TagsInfo.FileName) && this.show) && !string.IsNullOrEmpty(this.MainPlayer.MusicCore.FileName))
+                            {
+                                this.list.Clear();
+                                this.lastFileName = this.MainPlayer.MusicCore.TagsInfo.FileName;
+                                loadBarrage = true;
+                                songName = MainPlayer.Instance.MusicCore.TagsInfo.Title;
+                                singerName = MainPlayer.Instance.MusicCore.TagsInfo.Artist;
+                            }
+                        }));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The player's window is gone (ObjectDisposedException is one too): the download thread ends with it.
+                        return;
+                    }
                     if (loadBarrage)
                     {
                         loadBarrage = false;
@@ -338,7 +357,9 @@ namespace MellaVia
             this.dm.MouseDown += delegate (object a, DuiMouseEventArgs e) {
                 this.show = !this.show;
                 this.config.SetValue("ShowBarrage", this.show.ToString());
+                Font oldFont = this.dm.Font;
                 this.dm.Font = new Font("微软雅黑", 16f, ((this.show ? FontStyle.Regular : (FontStyle.Regular | FontStyle.Strikeout))), GraphicsUnit.Pixel);
+                oldFont.Dispose();
                 this.dm.ToolTip = this.show ? "隐藏弹幕" : "显示弹幕";
                 this.fdm.Visible = this.show;
             };

@@ -247,7 +247,10 @@ namespace YL
         private void LrcList_ItemRemoved(object sender, CollectionEventArgs<LyricsRow> e)
         {
             if (lws.ContainsKey(e.Item))
+            {
+                lws[e.Item].Canvas?.Dispose();
                 lws.Remove(e.Item);
+            }
         }
 
         private void LrcList_ItemAdded(object sender, CollectionEventArgs<LyricsRow> e)
@@ -380,7 +383,7 @@ namespace YL
 
         private void UpdateList()
         {
-            duiLabel3.Text = MainPlayer.CurrentList.Name;
+            duiLabel3.Text = MainPlayer.CurrentList?.Name;
             // A missing or empty list binds a fresh empty PlayList so rows from the previous list
             // are cleared.
             if (MainPlayer.CurrentList == null || MainPlayer.CurrentList.Count == 0)
@@ -402,7 +405,7 @@ namespace YL
                 }
             }
             // Removing entries is not offered for cloud lists.
-            删除选中ToolStripMenuItem.Visible = LYPlayer.MainPlayer.Instance.CurrentList.PlayListType != PlayListTypes.CloudMusic;
+            删除选中ToolStripMenuItem.Visible = LYPlayer.MainPlayer.Instance.CurrentList?.PlayListType != PlayListTypes.CloudMusic;
         }
 
         private void duiIcon1_MouseEnter(object sender, MouseEventArgs e)
@@ -617,6 +620,7 @@ namespace YL
                             if (!ly.IsCurrent)
                             {
                                 ly.Width = TextRenderer.MeasureText(lrc.Text, currentFont).Width;
+                                ly.Canvas?.Dispose();
                                 ly.Canvas = null;
                             }
                         }
@@ -625,6 +629,7 @@ namespace YL
                             if (ly.IsCurrent)
                             {
                                 ly.Width = TextRenderer.MeasureText(lrc.Text, lrcFont).Width;
+                                ly.Canvas?.Dispose();
                                 ly.Canvas = null;
                             }
                         }
@@ -650,7 +655,8 @@ namespace YL
                         }
                         var height = LyricsPanel.Height;
                         Rectangle t1 = new Rectangle((int)x, y, w, l);
-                        if (t1.IntersectsWith(new Rectangle(0, (LyricsPanel.Height - height) / 2, LyricsPanel.Width, height)))
+                        // A blank row measures 0 wide: it has nothing to draw and gets no canvas.
+                        if (w > 0 && t1.IntersectsWith(new Rectangle(0, (LyricsPanel.Height - height) / 2, LyricsPanel.Width, height)))
                         {
                             // The bounds check guards the indexer when CurrentIndex is -1 or past
                             // the end.
@@ -661,8 +667,9 @@ namespace YL
                                 {
                                     // The text is drawn dark, blurred, then drawn sharp on top,
                                     // giving a soft shadow. The blurred copy replaces Canvas
-                                    // before the sharp pass.
+                                    // before the sharp pass, and the unblurred one is released.
                                     ly.Canvas = new Bitmap(w, l);
+                                    using (Bitmap unblurred = ly.Canvas)
                                     using (Graphics g1 = Graphics.FromImage(ly.Canvas))
                                     {
                                         g1.DrawString(lrc.Text, currentFont, Brushes.Black, 0, 0);
@@ -684,6 +691,7 @@ namespace YL
                                 if (ly.Canvas == null)
                                 {
                                     ly.Canvas = new Bitmap(w, l);
+                                    using (Bitmap unblurred = ly.Canvas)
                                     using (Graphics g1 = Graphics.FromImage(ly.Canvas))
                                     {
                                         g1.DrawString(lrc.Text, lrcFont, Brushes.DimGray, 0, 0);
@@ -846,8 +854,8 @@ namespace YL
             {
                 obj.Item.IsSelected = true;
                 // Scrolls so the found row's position maps onto the 0-1 scroll range; index 5 of
-                // 11 rows gives 0.5.
-                playList.Value = (double)obj.Index / (playList.Items.Count - 1);
+                // 11 rows gives 0.5, and a single row 0.
+                playList.Value = playList.Items.Count > 1 ? (double)obj.Index / (playList.Items.Count - 1) : 0;
             }
         }
 
@@ -1056,7 +1064,7 @@ namespace YL
         private void Control_MouseUp(object sender, DuiMouseEventArgs e)
         {
             // Releases the cursor confinement set when the drag started.
-            Cursor.Clip = Screen.PrimaryScreen.Bounds;
+            Cursor.Clip = Rectangle.Empty;
             startMove = false;
             isMouseDown = false;
             if (dif != null)

@@ -98,10 +98,9 @@ namespace LYPlayer.Music
                         + (int)Math.Round(double.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) * 1000));
                     rest = rest.Substring(m.Length);
                 }
-                // Blank lines (breaks between verses) are not rows: there is nothing to draw.
-                if (rest.Trim().Length > 0)
-                    foreach (var t in times)
-                        rows.Add(new LyricsRow(t, rest.Trim()));
+                // A timed blank line (a break between verses) is a row with empty text.
+                foreach (var t in times)
+                    rows.Add(new LyricsRow(t, rest.Trim()));
             }
             foreach (var row in rows.OrderBy(r => r.Time))
                 lrcList.Add(row);
