@@ -172,7 +172,7 @@ namespace Tests
             {
                 var form = Skin(Ui.Player());
                 var screen = Screen.FromControl(form).WorkingArea;
-                // The working area that Load read from the screen, and the form placed in it as Load does.
+                // Stands in for the working area that Load reads from the screen, and places the form in it as Load does.
                 var area = Rectangle.FromLTRB(left, top, screen.Right, screen.Bottom);
                 typeof(Form1).GetField("rect", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, area);
                 form.Bounds = new Rectangle(form.Left, area.Y, form.Width, area.Height);
