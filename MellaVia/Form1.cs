@@ -27,8 +27,7 @@ namespace MellaVia
             {
                 foreach (FontFamily item in fonts.Families)
                 {
-                    string name = item.Name;
-                    this.dSkinComboBox3.Items.Add(new DSkin.DirectUI.DuiLabel() { AutoSize = true, ForeColor = Color.Black, Font = new Font("微软雅黑", 12F, GraphicsUnit.Pixel), Text = name });
+                    this.dSkinComboBox3.Items.Add(new DSkin.DirectUI.DuiLabel() { AutoSize = true, ForeColor = Color.Black, Font = new Font("微软雅黑", 12F, GraphicsUnit.Pixel), Text = item.Name });
                 }
             }
             this.dSkinComboBox3.Text = Plugin.FontName;

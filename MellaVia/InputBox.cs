@@ -44,7 +44,7 @@ namespace MellaVia
 
         private void duiIcon1_MouseClick(object sender, DuiMouseEventArgs e)
         {
-            base.Visible = false;
+            this.Visible = false;
         }
 
         private void InitializeComponent()
@@ -53,14 +53,14 @@ namespace MellaVia
             this.duiBaseControl1 = new DuiBaseControl();
             this.duiTextBox1 = new DuiTextBox();
             this.duiButton1 = new DuiButton();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.duiIcon1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.duiIcon1.DesignModeCanResize = false;
             this.duiIcon1.ForeColor = Color.White;
             this.duiIcon1.Icon = FontAwesomeChars.fa_times;
-            this.duiIcon1.Location = new Point(0x1d4, 6);
+            this.duiIcon1.Location = new Point(468, 6);
             this.duiIcon1.Name = "duiIcon1";
-            this.duiIcon1.Size = new Size(0x17, 0x17);
+            this.duiIcon1.Size = new Size(23, 23);
             this.duiIcon1.MouseClick += new EventHandler<DuiMouseEventArgs>(this.duiIcon1_MouseClick);
             this.duiBaseControl1.Anchor = AnchorStyles.None;
             this.duiBaseControl1.AutoSize = false;
@@ -71,10 +71,10 @@ namespace MellaVia
             this.duiBaseControl1.Borders.TopColor = Color.Gray;
             this.duiBaseControl1.Controls.Add(this.duiTextBox1);
             this.duiBaseControl1.Controls.Add(this.duiButton1);
-            this.duiBaseControl1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
-            this.duiBaseControl1.Location = new Point(0x48, 0x23);
+            this.duiBaseControl1.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            this.duiBaseControl1.Location = new Point(72, 35);
             this.duiBaseControl1.Name = "duiBaseControl1";
-            this.duiBaseControl1.Size = new Size(0x158, 0x2c);
+            this.duiBaseControl1.Size = new Size(344, 44);
             this.duiTextBox1.AutoSize = false;
             this.duiTextBox1.BackColor = Color.Transparent;
             this.duiTextBox1.Controls.Add(this.duiTextBox1.InnerScrollBar);
@@ -86,7 +86,7 @@ namespace MellaVia
             this.duiTextBox1.MouseEventBubble = false;
             this.duiTextBox1.Name = "duiTextBox1";
             this.duiTextBox1.SelectionBackColor = Color.RoyalBlue;
-            this.duiTextBox1.Size = new Size(248, 0x1d);
+            this.duiTextBox1.Size = new Size(248, 29);
             this.duiTextBox1.TextChanged += new EventHandler(this.duiTextBox1_TextChanged);
             this.duiButton1.AdaptImage = true;
             this.duiButton1.BaseColor = Color.Black;
@@ -95,19 +95,19 @@ namespace MellaVia
             this.duiButton1.Font = new Font("微软雅黑", 14f, FontStyle.Regular, GraphicsUnit.Pixel);
             this.duiButton1.ForeColor = Color.White;
             this.duiButton1.HoverColor = Color.Empty;
-            this.duiButton1.Location = new Point(0x10a, 8);
+            this.duiButton1.Location = new Point(266, 8);
             this.duiButton1.Name = "duiButton1";
             this.duiButton1.PressColor = Color.Empty;
             this.duiButton1.RoundStyle = RoundStyle.None;
-            this.duiButton1.Size = new Size(0x48, 0x1d);
+            this.duiButton1.Size = new Size(72, 29);
             this.duiButton1.Text = "发送弹幕";
             this.duiButton1.TextAlign = ContentAlignment.MiddleCenter;
             this.duiButton1.MouseClick += new EventHandler<DuiMouseEventArgs>(this.duiButton1_MouseClick);
-            base.BackColor = Color.FromArgb(150, 0, 0, 0);
-            base.Controls.Add(this.duiIcon1);
-            base.Controls.Add(this.duiBaseControl1);
-            base.Size = new Size(0x1f1, 110);
-            base.ResumeLayout();
+            this.BackColor = Color.FromArgb(150, 0, 0, 0);
+            this.Controls.Add(this.duiIcon1);
+            this.Controls.Add(this.duiBaseControl1);
+            this.Size = new Size(497, 110);
+            this.ResumeLayout();
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -141,7 +141,7 @@ namespace MellaVia
                     {
                         string strDoc = Plugin.PostWebRequest(MainPlayer.ServiceWeb + "/Barrage/SendBarrages", $"song={song}&singer={singer}&startTime={startTime}&uid={uid}&content={content}&userName={userName}", Encoding.GetEncoding("gb2312"));
                         JToken token = JToken.Parse(strDoc);
-                        base.Invoke(new MethodInvoker(delegate {
+                        this.Invoke(new MethodInvoker(delegate {
                             if (token["error"].ToString() != "0")
                             {
                                 DSkinMessageBox.Show(token["message"].ToString());
@@ -156,7 +156,7 @@ namespace MellaVia
                     }
                     catch (Exception)
                     {
-                        base.Invoke(new MethodInvoker(delegate {
+                        this.Invoke(new MethodInvoker(delegate {
                             this.duiButton1.Text = "发送弹幕";
                             this.duiBaseControl1.Enabled = true;
                             DSkinMessageBox.Show("发送失败！");

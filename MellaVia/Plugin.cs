@@ -36,7 +36,7 @@ namespace MellaVia
         private int top = 5;
         private Font font;
         private Color[] colors;
-        private Brush[] brushs;
+        private Brush[] brushes;
 
         public MainPlayer MainPlayer { get; set; }
 
@@ -80,7 +80,7 @@ namespace MellaVia
                 {
                     this.fontName = value;
                     this.font.Dispose();
-                    this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.font = new Font(this.fontName, this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
                     this.config.SetValue("FontName", value);
                     foreach (BarrageItem item in this.list)
                     {
@@ -102,7 +102,7 @@ namespace MellaVia
                 {
                     this.fontSize = value;
                     this.font.Dispose();
-                    this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.font = new Font(this.fontName, this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
                     this.config.SetValue("FontSize", value.ToString());
                     foreach (BarrageItem item in this.list)
                     {
@@ -124,7 +124,7 @@ namespace MellaVia
                 {
                     this.fontStyle = value;
                     this.font.Dispose();
-                    this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.font = new Font(this.fontName, this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
                     this.config.SetValue("FontStyle", value.ToString());
                     foreach (BarrageItem item in this.list)
                     {
@@ -145,17 +145,17 @@ namespace MellaVia
                 if (this.colors != value)
                 {
                     this.colors = value;
-                    string str = string.Empty;
+                    string colorsValue = string.Empty;
                     foreach (Color color in value)
                     {
-                        str = str + string.Format("{0},{1},{2},{3}", color.A, color.R, color.G, color.B) + "|";
+                        colorsValue = colorsValue + string.Format("{0},{1},{2},{3}", color.A, color.R, color.G, color.B) + "|";
                     }
-                    this.brushs = new Brush[this.colors.Length];
-                    for (int i = 0; i < this.brushs.Length; i++)
+                    this.brushes = new Brush[this.colors.Length];
+                    for (int i = 0; i < this.brushes.Length; i++)
                     {
-                        this.brushs[i] = new SolidBrush(ControlRender.ToColor(this.colors[i]));
+                        this.brushes[i] = new SolidBrush(ControlRender.ToColor(this.colors[i]));
                     }
-                    this.config.SetValue("Colors", str.TrimEnd(new char[] { '|' }));
+                    this.config.SetValue("Colors", colorsValue.TrimEnd('|'));
                 }
             }
         }
@@ -172,7 +172,7 @@ namespace MellaVia
             {
                 Graphics graphics = e.Graphics;
                 graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-                int num = (int) (this.MainPlayer.MusicCore.CurrentTime * 1000.0);
+                int time = (int) (this.MainPlayer.MusicCore.CurrentTime * 1000.0);
                 for (int i = 0; i < this.list.Count; i++)
                 {
                     BarrageItem item = this.list[i];
@@ -181,7 +181,7 @@ namespace MellaVia
                         item.Size = TextRenderer.MeasureText(item.Text, this.font);
                     }
                     Rectangle rectangle = new Rectangle(item.Left - 2, item.Top, item.Size.Width, item.Size.Height);
-                    if (rectangle.IntersectsWith(e.ClipRectangle) && ((num >= item.StartTime) && ((num - item.StartTime) < 0x61a8)))
+                    if (rectangle.IntersectsWith(e.ClipRectangle) && ((time >= item.StartTime) && ((time - item.StartTime) < 25000)))
                     {
                         if (item.Top == 0)
                         {
@@ -196,9 +196,9 @@ namespace MellaVia
                         {
                             item.Left -= 2;
                         }
-                        graphics.DrawString(item.Text, this.font, item.Brush, (float) item.Left, (float) item.Top);
+                        graphics.DrawString(item.Text, this.font, item.Brush, item.Left, item.Top);
                     }
-                    else if (item.StartTime > num)
+                    else if (item.StartTime > time)
                     {
                         item.Left = e.ClipRectangle.Width;
                     }
@@ -209,7 +209,7 @@ namespace MellaVia
         public void AddBarrageItem(string content, int startTime)
         {
             this.list.Add(new BarrageItem { 
-                Brush = this.brushs[0],
+                Brush = this.brushes[0],
                 StartTime = startTime,
                 Text = content,
                 Left = this.MainPlayer.LyricForm.LyricsPanelSize.Width
@@ -248,26 +248,24 @@ namespace MellaVia
                         loadBarrage = false;
                         try
                         {
-                            string s;
                             HttpWebRequest request = (HttpWebRequest) WebRequest.Create(new Uri(string.Format(MainPlayer.ServiceWeb + "/Barrage/GetBarrages?song={0}&singer={1}", Uri.EscapeDataString(songName), Uri.EscapeDataString(singerName))));
                             using (HttpWebResponse response = (HttpWebResponse) request.GetResponse())
                             {
                                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
                                 {
-                                    s = reader.ReadToEnd();
-                                    JToken token = JToken.Parse(s);
+                                    JToken token = JToken.Parse(reader.ReadToEnd());
                                     this.MainPlayer.Invoke(new MethodInvoker(delegate {
                                         this.list.Clear();
-                                        int num = 0;
-                                        foreach (JToken token2 in token)
+                                        int index = 0;
+                                        foreach (JToken barrage in token)
                                         {
                                             BarrageItem item = new BarrageItem {
-                                                Brush = this.brushs[num % this.brushs.Length],
-                                                StartTime = token2["StartTime"].ToString().ToInt(),
-                                                Text = token2["Content"].ToString()
+                                                Brush = this.brushes[index % this.brushes.Length],
+                                                StartTime = barrage["StartTime"].ToString().ToInt(),
+                                                Text = barrage["Content"].ToString()
                                             };
                                             this.list.Add(item);
-                                            num++;
+                                            index++;
                                         }
                                     }));
                                 }
@@ -325,28 +323,27 @@ namespace MellaVia
         public void Initialize()
         {
             this.box.Plugin = this;
-            string config = Assembly.GetAssembly(typeof(Plugin)).Location + ".config";
-            this.config = new Config(config);
+            this.config = new Config(Assembly.GetAssembly(typeof(Plugin)).Location + ".config");
             this.fontName = this.config.GetValue("FontName");
             this.show = this.config.GetValue("ShowBarrage").ToBool();
             this.fontSize = this.config.GetValue("FontSize").ToInt();
-            string[] strArray = this.config.GetValue("Colors").Split(new char[] { '|' });
-            this.colors = new Color[strArray.Length];
+            string[] colorValues = this.config.GetValue("Colors").Split('|');
+            this.colors = new Color[colorValues.Length];
             for (int i = 0; i < this.colors.Length; i++)
             {
-                this.colors[i] = ColorTranslator.FromHtml(strArray[i]);
+                this.colors[i] = ColorTranslator.FromHtml(colorValues[i]);
             }
             this.fontStyle = (FontStyle) Enum.Parse(typeof(FontStyle), this.config.GetValue("FontStyle"));
-            this.font = new Font(this.fontName, (float) this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+            this.font = new Font(this.fontName, this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
             this.IniThread();
-            this.brushs = new Brush[this.colors.Length];
+            this.brushes = new Brush[this.colors.Length];
             this.dm = new DuiLabel { 
                 Text = "弹幕",
                 ForeColor = Color.White,
                 AutoSize = true
             };
             this.dm.Location = new Point(6, 6);
-            this.dm.Font = new Font("微软雅黑", 16f, ((this.show ? FontStyle.Regular : (FontStyle.Regular | FontStyle.Strikeout))), GraphicsUnit.Pixel);
+            this.dm.Font = new Font("微软雅黑", 16f, this.show ? FontStyle.Regular : FontStyle.Strikeout, GraphicsUnit.Pixel);
             this.dm.TextRenderMode = TextRenderingHint.AntiAliasGridFit;
             this.dm.TextEffect = TextEffects.Shadow;
             this.dm.EffectValue = 1;
@@ -358,7 +355,7 @@ namespace MellaVia
                 this.show = !this.show;
                 this.config.SetValue("ShowBarrage", this.show.ToString());
                 Font oldFont = this.dm.Font;
-                this.dm.Font = new Font("微软雅黑", 16f, ((this.show ? FontStyle.Regular : (FontStyle.Regular | FontStyle.Strikeout))), GraphicsUnit.Pixel);
+                this.dm.Font = new Font("微软雅黑", 16f, this.show ? FontStyle.Regular : FontStyle.Strikeout, GraphicsUnit.Pixel);
                 oldFont.Dispose();
                 this.dm.ToolTip = this.show ? "隐藏弹幕" : "显示弹幕";
                 this.fdm.Visible = this.show;
@@ -386,9 +383,9 @@ namespace MellaVia
                     this.box.Visible = true;
                 }
             };
-            for (int j = 0; j < this.brushs.Length; j++)
+            for (int j = 0; j < this.brushes.Length; j++)
             {
-                this.brushs[j] = new SolidBrush(ControlRender.ToColor(this.colors[j]));
+                this.brushes[j] = new SolidBrush(ControlRender.ToColor(this.colors[j]));
             }
         }
     }
