@@ -27,7 +27,7 @@ namespace CoolList
         private states state = states.Hide;
         private bool canHide = true;
         private bool reverse = false;
-        Visuals v = new Visuals();
+        Visuals visuals = new Visuals();
         private int style = 0;
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace CoolList
                 this.播放模式ToolStripMenuItem.DropDownItems.Add(new ToolStripMenuItem { Text = "列表循环", Tag = PlayModes.Loop });
                 foreach (ToolStripMenuItem item in this.播放模式ToolStripMenuItem.DropDownItems)
                 {
-                    item.Click += new EventHandler(MainPlayer_Click);
+                    item.Click += new EventHandler(PlayMode_Click);
                 }
                 ((ToolStripMenuItem) this.播放模式ToolStripMenuItem.DropDownItems[(int) MainPlayer.PlayMode]).Checked =
                     true;
@@ -186,7 +186,7 @@ namespace CoolList
         /// <summary>
         /// 播放顺序改变
         /// </summary>
-        private void MainPlayer_Click(object sender, EventArgs e)
+        private void PlayMode_Click(object sender, EventArgs e)
         {
             var item1 = sender as ToolStripMenuItem;
             MainPlayer.PlayMode = (PlayModes)item1.Tag;
@@ -736,30 +736,30 @@ namespace CoolList
             if (MainPlayer != null && MainPlayer.MusicCore.Stream != 0
                 && showSpectrum)
             {
-                v.ChannelIsMixerSource = MainPlayer.MusicCore.Wasapi;
+                visuals.ChannelIsMixerSource = MainPlayer.MusicCore.Wasapi;
                 var g = e.Graphics;
                 GraphicsState gs = g.Save();
                 g.TranslateTransform(0, playList.Height);
                 g.RotateTransform(-90);
                 switch (style)
                 {
-                    case 0: v.CreateSpectrumLinePeak(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, Color.Transparent, color2, 10, 3, 10, 5, true, false, true);
+                    case 0: visuals.CreateSpectrumLinePeak(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, Color.Transparent, color2, 10, 3, 10, 5, true, false, true);
                         break;
-                    case 1: v.CreateSpectrumLine(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 10, 10, false, false, true);
+                    case 1: visuals.CreateSpectrumLine(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 10, 10, false, false, true);
                         break;
-                    case 2: v.CreateSpectrumBean(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 30, true, false, true);
+                    case 2: visuals.CreateSpectrumBean(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 30, true, false, true);
                         break;
-                    case 3: v.CreateSpectrumWave(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 1, true, false, true);
+                    case 3: visuals.CreateSpectrumWave(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 1, true, false, true);
                         break;
-                    case 4: v.CreateSpectrumDot(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 5, 5, true, false, true);
+                    case 4: visuals.CreateSpectrumDot(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 5, 5, true, false, true);
                         break;
-                    case 5: v.CreateSpectrumEllipse(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 1, 5, true, false, true);
+                    case 5: visuals.CreateSpectrumEllipse(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, 1, 5, true, false, true);
                         break;
-                    case 6: v.CreateSpectrum(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, false, false, true);
+                    case 6: visuals.CreateSpectrum(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, false, false, true);
                         break;
-                    case 7: v.CreateWaveForm(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, Color.Transparent, 1, false, false, true);
+                    case 7: visuals.CreateWaveForm(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, color2, Color.Transparent, 1, false, false, true);
                         break;
-                    default: v.CreateSpectrumLinePeak(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, Color.Transparent, color2, 10, 3, 10, 5, true, false, true);
+                    default: visuals.CreateSpectrumLinePeak(MainPlayer.MusicCore.Stream, g, new Rectangle(0, 0, playList.Height, playList.Width), color1, Color.Transparent, color2, 10, 3, 10, 5, true, false, true);
                         break;
                 }
                 g.Restore(gs);
@@ -874,8 +874,7 @@ namespace CoolList
         /// </summary>
         private bool CanAdd(string fileName)
         {
-            var s = fileName;
-            var fileInfo = new FileInfo(s);
+            var fileInfo = new FileInfo(fileName);
             var ex = fileInfo.Extension.ToLower();
             if (exs.FirstOrDefault(a => ex.EndsWith(a)) != null && (MainPlayer.CurrentList.FirstOrDefault(a => MainPlayer.GetAbsolutePath(a.FileName).ToLower() == MainPlayer.GetAbsolutePath(fileName).ToLower()) == null
               ))
@@ -956,11 +955,10 @@ namespace CoolList
             this.duiTrackBar1.MainLineColorUp = ListItemTemplate.AllForeColor;
             this.duiTrackBar1.PointButtonNormalColor = Color.FromArgb(230, ListItemTemplate.AllForeColor);
             this.duiTrackBar1.PointButtonHoverColor = ListItemTemplate.AllForeColor;
-            this.duiTrackBar1.PointButtonHoverColor = ListItemTemplate.AllForeColor;
         }
 
         /// <summary>
-        /// Renders the chosen image into a bitmap 600 px wide (the form's MaximumSize width) and as
+        /// Renders the chosen image into a bitmap as wide as the form's MaximumSize (600 px) and as
         /// tall as the primary working area. It is saved beside the assembly as "&lt;assembly
         /// path&gt;.png", which Form1_Load reloads.
         /// </summary>
@@ -973,15 +971,15 @@ namespace CoolList
                 {
                     using (var t = System.Drawing.Image.FromFile(dialog.FileName))
                     {
-                        System.Drawing.Bitmap bitmap = new Bitmap(600, Screen.PrimaryScreen.WorkingArea.Height);
+                        System.Drawing.Bitmap bitmap = new Bitmap(MaximumSize.Width, Screen.PrimaryScreen.WorkingArea.Height);
                         using (var gg = Graphics.FromImage(bitmap))
                         {
                             // Source width that keeps the bitmap's aspect ratio, capped at the
                             // image width, cropped from the left edge. Example: bitmap 600 × 1000
                             // and image 1920 × 1080 give 600 × 1080 / 1000 = 648, so the left 648
                             // × 1080 area is scaled in.
-                            int height = bitmap.Width * t.Height / bitmap.Height;
-                            gg.DrawImage(t, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, height < t.Width ? height : t.Width, t.Height), GraphicsUnit.Pixel);
+                            int sourceWidth = bitmap.Width * t.Height / bitmap.Height;
+                            gg.DrawImage(t, new Rectangle(0, 0, bitmap.Width, bitmap.Height), new Rectangle(0, 0, sourceWidth < t.Width ? sourceWidth : t.Width, t.Height), GraphicsUnit.Pixel);
                             if (dSkinPanel1.BackgroundImage != null)
                             {
                                 // The previous image is disposed before it is replaced.
