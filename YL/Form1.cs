@@ -33,7 +33,7 @@ namespace YL
         private static StringFormat stringFormat = StringFormat.GenericTypographic;
         private Bitmap leftImage = null;
         private Image albumImage = null;
-        private Dictionary<LyricsRow, LyricItem> lws = new Dictionary<LyricsRow, LyricItem>();
+        private Dictionary<LyricsRow, LyricItem> lyricItems = new Dictionary<LyricsRow, LyricItem>();
         private string[] exs;
         private bool isShowLrc = true;
         private Font lrcFont = new Font("微软雅黑", 22f, GraphicsUnit.Pixel);
@@ -246,18 +246,18 @@ namespace YL
 
         private void LrcList_ItemRemoved(object sender, CollectionEventArgs<LyricsRow> e)
         {
-            if (lws.ContainsKey(e.Item))
+            if (lyricItems.ContainsKey(e.Item))
             {
-                lws[e.Item].Canvas?.Dispose();
-                lws.Remove(e.Item);
+                lyricItems[e.Item].Canvas?.Dispose();
+                lyricItems.Remove(e.Item);
             }
         }
 
         private void LrcList_ItemAdded(object sender, CollectionEventArgs<LyricsRow> e)
         {
             // New rows start as not current, so they are measured in the normal lyric font.
-            if (!lws.ContainsKey(e.Item))
-                lws.Add(e.Item, new LyricItem() { Width = TextRenderer.MeasureText(e.Item.Text, lrcFont).Width });
+            if (!lyricItems.ContainsKey(e.Item))
+                lyricItems.Add(e.Item, new LyricItem() { Width = TextRenderer.MeasureText(e.Item.Text, lrcFont).Width });
         }
 
         private void MusicCore_StateChanged(object sender, MusicEventArgs e)
@@ -388,8 +388,7 @@ namespace YL
             // are cleared.
             if (MainPlayer.CurrentList == null || MainPlayer.CurrentList.Count == 0)
             {
-                var al = new PlayList();
-                playList.DataSource = al;
+                playList.DataSource = new PlayList();
             }
             else
             {
@@ -482,12 +481,12 @@ namespace YL
             {
                 var it = dSkinContextMenuStrip1.Items.Add(list.Name);
                 it.Tag = list;
-                it.MouseDown += T_MouseDown;
+                it.MouseDown += SwitchListItem_MouseDown;
             }
             dSkinContextMenuStrip1.Show(dSkinBaseControl3.PointToScreen(new Point(0, dSkinBaseControl3.Height)));
         }
 
-        private void T_MouseDown(object sender, MouseEventArgs e)
+        private void SwitchListItem_MouseDown(object sender, MouseEventArgs e)
         {
             var t = sender as ToolStripItem;
             // Lists are selected by position, so the index must match the order of MusicLists.
@@ -609,8 +608,8 @@ namespace YL
                     foreach (var lrc in LyricManager.LrcList)
                     {
                         // Every row in LrcList must have an entry here. The ItemAdded and
-                        // ItemRemoved handlers keep lws in step, or this indexer throws.
-                        var ly = lws[lrc];
+                        // ItemRemoved handlers keep lyricItems in step, or this indexer throws.
+                        var ly = lyricItems[lrc];
                         // Widths are remeasured only when a row's current state differs from the
                         // last paint. The current font is 28px and the normal one 22px, so the
                         // width must match the font the row is drawn in, and the cached canvas of
@@ -653,10 +652,9 @@ namespace YL
                                 x = 0;
                             }
                         }
-                        var height = LyricsPanel.Height;
-                        Rectangle t1 = new Rectangle((int)x, y, w, l);
+                        Rectangle rowBounds = new Rectangle((int)x, y, w, l);
                         // A blank row measures 0 wide: it has nothing to draw and gets no canvas.
-                        if (w > 0 && t1.IntersectsWith(new Rectangle(0, (LyricsPanel.Height - height) / 2, LyricsPanel.Width, height)))
+                        if (w > 0 && rowBounds.IntersectsWith(new Rectangle(0, 0, LyricsPanel.Width, LyricsPanel.Height)))
                         {
                             // The bounds check guards the indexer when CurrentIndex is -1 or past
                             // the end.
@@ -910,7 +908,7 @@ namespace YL
                     continue;
                 var it = 添加到ToolStripMenuItem.DropDownItems.Add(list.Name) as ToolStripMenuItem;
                 it.Tag = list;
-                it.MouseDown += At_MouseDown;
+                it.MouseDown += AddToListItem_MouseDown;
             }
         }
 
@@ -922,7 +920,7 @@ namespace YL
             }
         }
 
-        private void At_MouseDown(object s, MouseEventArgs E)
+        private void AddToListItem_MouseDown(object s, MouseEventArgs E)
         {
             var m = s as ToolStripMenuItem;
             var list = (m.Tag as PlayList);
@@ -1149,7 +1147,7 @@ namespace YL
                 {
                     if (y < d.Top + d.Height / 2)
                     {
-                        arrow.Top = d.LocationToControl.Y + playList.Top - (15);
+                        arrow.Top = d.LocationToControl.Y + playList.Top - 15;
                         break;
                     }
                     insertIndex += 1;
@@ -1158,7 +1156,7 @@ namespace YL
                 // row's bottom edge.
                 if (playList.Items.Count > 0 && y > playList.Items[playList.Items.Count - 1].Top + playList.Items[playList.Items.Count - 1].Height / 2)
                 {
-                    arrow.Top = playList.Items[playList.Items.Count - 1].LocationToControl.Y + playList.Top - (15) + playList.Items[playList.Items.Count - 1].Height;
+                    arrow.Top = playList.Items[playList.Items.Count - 1].LocationToControl.Y + playList.Top - 15 + playList.Items[playList.Items.Count - 1].Height;
                     insertIndex = playList.Items.Count;
                 }
             }
