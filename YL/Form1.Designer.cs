@@ -751,7 +751,7 @@ namespace YL
             this.LyricsPanel.Size = new System.Drawing.Size(765, 613);
             this.LyricsPanel.TabIndex = 4;
             this.LyricsPanel.Text = "dSkinPanel5";
-            this.LyricsPanel.LayeredPaintEvent += new System.EventHandler<System.Windows.Forms.PaintEventArgs>(this.dSkinPanel5_LayeredPaintEvent);
+            this.LyricsPanel.LayeredPaintEvent += new System.EventHandler<System.Windows.Forms.PaintEventArgs>(this.LyricsPanel_LayeredPaintEvent);
             // 
             // dSkinBaseControl4
             // 
@@ -948,8 +948,8 @@ namespace YL
             this.Text = "灵音播放器";
             this.SystemButtonMouseClick += new System.EventHandler<DSkin.Forms.SystemButtonMouseClickEventArgs>(this.Form1_SystemButtonMouseClick);
             this.Load += new System.EventHandler(this.Form1_Load);
-            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.ListForm_DragDrop);
-            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.ListForm_DragEnter);
+            this.DragDrop += new System.Windows.Forms.DragEventHandler(this.Form1_DragDrop);
+            this.DragEnter += new System.Windows.Forms.DragEventHandler(this.Form1_DragEnter);
             this.dSkinPanel1.ResumeLayout(false);
             this.dSkinPanel4.ResumeLayout(false);
             this.dSkinPanel2.ResumeLayout(false);

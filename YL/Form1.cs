@@ -572,7 +572,7 @@ namespace YL
             }
         }
 
-        private void dSkinPanel5_LayeredPaintEvent(object sender, PaintEventArgs e)
+        private void LyricsPanel_LayeredPaintEvent(object sender, PaintEventArgs e)
         {
             Graphics g = e.Graphics;
             if (albumImage != null)
@@ -956,7 +956,7 @@ namespace YL
             }
         }
 
-        private void ListForm_DragEnter(object sender, DragEventArgs e)
+        private void Form1_DragEnter(object sender, DragEventArgs e)
         {
             // Batch lists do not accept dropped files.
             if (LYPlayer.MainPlayer.Instance.CurrentList.PlayListType == PlayListTypes.BatchMusic)
@@ -978,7 +978,7 @@ namespace YL
             }
         }
 
-        private void ListForm_DragDrop(object sender, DragEventArgs e)
+        private void Form1_DragDrop(object sender, DragEventArgs e)
         {
             string[] FileList = e.Data.GetData(DataFormats.FileDrop) as string[];
             if (FileList != null)
