@@ -440,7 +440,7 @@ namespace YL
                 // Schedule is a 0-1 fraction mapped onto the bar's 0-1000 range, e.g. 0.25 becomes
                 // 250.
                 if (!duiProgressBar1.IsMouseDown)
-                    duiProgressBar1.Value = (int)(MainPlayer.MusicCore.Schedule * 1000);
+                    duiProgressBar1.Value = (int)(MainPlayer.MusicCore.Schedule * duiProgressBar1.Maximum);
                 duiLabel1.Text = MainPlayer.MusicCore.GetFormatTime();
                 duiLabel2.Text = MainPlayer.MusicCore.TagsInfo.Duration;
                 if (isShowLrc)
@@ -455,7 +455,7 @@ namespace YL
             if (e.Button == MouseButtons.Left)
             {
                 // Inverse of the timer mapping: a value of 250 seeks to 0.25.
-                MainPlayer.MusicCore.Schedule = 1.0 * duiProgressBar1.Value / 1000;
+                MainPlayer.MusicCore.Schedule = 1.0 * duiProgressBar1.Value / duiProgressBar1.Maximum;
             }
         }
 
