@@ -79,13 +79,8 @@ namespace MellaVia
                 if (this.fontName != value)
                 {
                     this.fontName = value;
-                    this.font.Dispose();
-                    this.font = new Font(this.fontName, this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.RenewFont();
                     this.config.SetValue("FontName", value);
-                    foreach (BarrageItem item in this.list)
-                    {
-                        item.Size = Size.Empty;
-                    }
                 }
             }
         }
@@ -101,13 +96,8 @@ namespace MellaVia
                 if (this.fontSize != value)
                 {
                     this.fontSize = value;
-                    this.font.Dispose();
-                    this.font = new Font(this.fontName, this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.RenewFont();
                     this.config.SetValue("FontSize", value.ToString());
-                    foreach (BarrageItem item in this.list)
-                    {
-                        item.Size = Size.Empty;
-                    }
                 }
             }
         }
@@ -123,14 +113,22 @@ namespace MellaVia
                 if (this.fontStyle != value)
                 {
                     this.fontStyle = value;
-                    this.font.Dispose();
-                    this.font = new Font(this.fontName, this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+                    this.RenewFont();
                     this.config.SetValue("FontStyle", value.ToString());
-                    foreach (BarrageItem item in this.list)
-                    {
-                        item.Size = Size.Empty;
-                    }
                 }
+            }
+        }
+
+        /// <summary>
+        /// Builds the comment font again from the name, size and style, so each comment is measured again.
+        /// </summary>
+        private void RenewFont()
+        {
+            this.font.Dispose();
+            this.font = new Font(this.fontName, this.fontSize, this.fontStyle, GraphicsUnit.Pixel);
+            foreach (BarrageItem item in this.list)
+            {
+                item.Size = Size.Empty;
             }
         }
 
